@@ -49,6 +49,7 @@ namespace UnityEngine
             {
                 StartAll();
                 foreach (var b in behaviours.ToArray()) if (b.fixedUpdate != null && b.Running) Call(b.fixedUpdate);
+                StartAll();
                 Physics();
                 Flush();
             }

@@ -1,0 +1,166 @@
+// Jobs 7..11 of /work/shared/jobs.md: the stage scene as examples/Play builds it, driven by keys.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using static UnityEngine.KeyCode;
+
+public class StageTests
+{
+    // Starts the stage as the title leaves it: the title's SendDataObject (past its Start, which
+    // resets it) carries the choices, then scene 1 is loaded and its first tick run.
+    static GameLoadingControl Stage(int rank = 3, int playerno = 0, int badge = 0)
+    {
+        Play.Load(0);
+        Play.Run(1);
+        var send = GameObject.Find("SendDataObject").GetComponent<SendDataObject>();
+        send.rank = rank;
+        send.playerno = playerno;
+        send.badgeno = badge;
+        SceneManager.LoadScene(1);
+        Play.Run(1);
+        return GameObject.Find("EventSystem").GetComponent<GameLoadingControl>();
+    }
+
+    static GameObject Player => GameObject.Find("player");
+    static PlayerControl Control => Player.GetComponent<PlayerControl>();
+
+    static GameObject[] Live(string tag) =>
+        Host.Objects.Where(o => o.activeInHierarchy && o.tag == tag).ToArray();
+
+    // The shot images of the live player bullets (set by player_bul once it has run a tick).
+    static string[] ShotSprites() =>
+        Live("playerbullet").Select(o => o.GetComponent<SpriteRenderer>().sprite.name)
+            .Where(n => n != "playerbullet").Distinct().OrderBy(n => n).ToArray();
+
+    // An enemy bullet (EVEBulletSpawn's bullet 8), standing still at the given place.
+    static GameObject BulletAt(Vector2 position)
+    {
+        var b = GameObject.Find("EVEBulletSpawn").GetComponent<bulletspawn>().SpawnObject(8);
+        b.transform.position = position;
+        return b;
+    }
+
+    [Fact]
+    public void Job7_BadgeScreenZLoadsTheStageWithTheTitlesChoices()
+    {
+        Play.Load(0);
+        Play.Run(120);
+        Play.Press(Z, 70);          // story -> difficulty
+        Play.Press(UpArrow);        // rank 0 -> 3 (Normal)
+        Play.Press(Z, 70);          // -> character
+        Play.Press(DownArrow);      // Marisa
+        Play.Press(Z, 70);          // -> badge
+        Play.Press(DownArrow, 20);  // badge 1
+        Play.Run(1, Z);             // loads scene 1 at the frame's end
+        Play.Run(1);
+
+        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        var game = GameObject.Find("EventSystem").GetComponent<GameLoadingControl>();
+        Assert.Equal((3, 1, 1, false), (game.rank, game.playerno, game.accompanybadgeno, game.practice));
+        Assert.Equal(1, game.stage);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void Job8_ArrowsMoveAt6ShiftAt3AndTheWallsHoldThePlayer()
+    {
+        Stage();
+        Play.Press(B, 40);           // straight to the boss: no waves, and the dialogue waits
+        float x0 = Player.transform.position.x;
+        Play.Run(30, RightArrow);
+        Assert.InRange(Player.transform.position.x - x0, 2.8f, 3.2f);      // 6 units/s
+        Assert.False(Control.pnt.GetComponent<Renderer>().enabled);
+
+        Play.Run(30, LeftArrow, LeftShift);
+        Assert.InRange(Player.transform.position.x - x0, 1.3f, 1.7f);      // 3 units/s
+        Assert.True(Control.pnt.GetComponent<Renderer>().enabled);         // focus marker
+
+        Play.Run(120, RightArrow, UpArrow);
+        var p = Player.transform.position;
+        Assert.InRange(p.x, 4.0f, 4.5f);                                   // right wall
+        Assert.InRange(p.y, 4.5f, 5.0f);                                   // top wall
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void Job9_ReimuShootsNeedlesAndAmuletsThatHitEnemies()
+    {
+        Stage(rank: 3, playerno: 0);
+        Play.Run(10, Z);
+        Assert.Equal(new[] { "playerbullet0", "playerbullet2" }, ShotSprites());   // types 0, 1
+        Play.Run(10, Z, LeftShift);
+        Assert.Contains("playerbullet3", ShotSprites());                          // types 2, 3
+
+        // The first wave crosses the player's column; the shots take hp and score 10 a hit.
+        Play.Run(150, Z);
+        var score = GameObject.Find("EventSystem").GetComponent<Score_Control>();
+        Assert.True(score.totalscore > 0);
+    }
+
+    [Fact]
+    public void Job9_MarisaFiresFourLasersAtHerOptionsAndFocusedShells()
+    {
+        Stage(rank: 3, playerno: 1);
+        Play.Run(60, Z);
+        var lasers = Live("playerbullet").Where(o => o.GetComponent<SpriteRenderer>().sprite.name == "playerbullet11").ToArray();
+        Assert.Equal(4, lasers.Length);                                            // type 7
+        var options = Player.GetComponent<marisa_b_control>().bgl;
+        foreach (var laser in lasers)
+            Assert.Contains(options, o => Mathf.Abs(o.transform.position.x - laser.transform.position.x) < 0.01f
+                && Mathf.Abs(o.transform.position.y + 9.5f - laser.transform.position.y) < 0.01f);
+
+        Play.Run(20, Z, LeftShift);
+        Assert.Equal(new[] { "playerbullet12", "playerbullet13" }, ShotSprites()); // types 10, 9
+    }
+
+    [Theory]
+    [InlineData(3)]
+    [InlineData(1)]
+    public void Job10_TheTimelineSendsWavesAndKillsScoreInTheDigits(int rank)
+    {
+        var game = Stage(rank: rank);
+        Play.Run(30);
+        Assert.NotEmpty(Live("enemyobj"));                // slice 0's first wave
+
+        Play.Run(620, Z);
+        Play.Run(60);                                     // the last shots land
+        Assert.Equal(1, game.slice);                      // slice 0 lasts 640 ticks
+        var score = GameObject.Find("EventSystem").GetComponent<Score_Control>();
+        Assert.True(score.totalscore >= 1000);            // at least one enemy destroyed
+        string digits = string.Concat(score.scoreimg.Select(i => i.sprite.name));
+        Assert.Equal(score.totalscore.ToString("D10"), digits);
+    }
+
+    [Fact]
+    public void Job11_HitsBombThenMissAndXBombsClearBullets()
+    {
+        var game = Stage();
+        Play.Press(B, 40);                                // the boss's dialogue: no bullets about
+        Vector2 at = Player.transform.position;
+
+        BulletAt(at);                                     // sp 24: an automatic bomb
+        Play.Run(2);
+        Assert.Equal((2, 14), (game.life, game.sp));
+        Assert.True(Control.isbomb);
+
+        Play.Run(240);                                    // the bomb's 240 ticks
+        BulletAt(at);                                     // sp 14 < 16: a miss
+        Play.Run(3);
+        Assert.Equal((1, 24), (game.life, game.sp));
+        Assert.True(Control.ismiss);
+        Assert.True(Player.transform.position.y < -5);    // back in from below
+
+        Play.Run(245);
+        Assert.False(Control.ismiss || Control.isinvi);
+        Play.Run(1, X);                                   // X bombs with sp >= 8
+        Assert.Equal(16, game.sp);
+        Assert.True(Control.isbomb);
+
+        // The bomb's circle grows from the player and clears a bullet 1.5 above.
+        var bullet = BulletAt((Vector2)Player.transform.position + new Vector2(0, 1.5f));
+        Play.Run(60);
+        Assert.True(bullet == null || !bullet.activeInHierarchy);
+        Assert.Empty(Host.Errors);
+    }
+}
