@@ -3,43 +3,13 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Play;
 using static UnityEngine.KeyCode;
 
 public class StageTests
 {
-    // Starts the stage as the title leaves it: the title's SendDataObject (past its Start, which
-    // resets it) carries the choices, then scene 1 is loaded and its first tick run.
-    static GameLoadingControl Stage(int rank = 3, int playerno = 0, int badge = 0)
-    {
-        Play.Load(0);
-        Play.Run(1);
-        var send = GameObject.Find("SendDataObject").GetComponent<SendDataObject>();
-        send.rank = rank;
-        send.playerno = playerno;
-        send.badgeno = badge;
-        SceneManager.LoadScene(1);
-        Play.Run(1);
-        return GameObject.Find("EventSystem").GetComponent<GameLoadingControl>();
-    }
-
     static GameObject Player => GameObject.Find("player");
     static PlayerControl Control => Player.GetComponent<PlayerControl>();
-
-    static GameObject[] Live(string tag) =>
-        Host.Objects.Where(o => o.activeInHierarchy && o.tag == tag).ToArray();
-
-    // The shot images of the live player bullets (set by player_bul once it has run a tick).
-    static string[] ShotSprites() =>
-        Live("playerbullet").Select(o => o.GetComponent<SpriteRenderer>().sprite.name)
-            .Where(n => n != "playerbullet").Distinct().OrderBy(n => n).ToArray();
-
-    // An enemy bullet (EVEBulletSpawn's bullet 8), standing still at the given place.
-    static GameObject BulletAt(Vector2 position)
-    {
-        var b = GameObject.Find("EVEBulletSpawn").GetComponent<bulletspawn>().SpawnObject(8);
-        b.transform.position = position;
-        return b;
-    }
 
     [Fact]
     public void Job7_BadgeScreenZLoadsTheStageWithTheTitlesChoices()
