@@ -319,7 +319,7 @@ using UnityEngine;
             if (scr.fcount - spawninit[8] == 60)
             {
                 SpawnEnemy(3f, -0.04f, 0f, true, Mathf.PI, 6, 1, 7, false, false, 4, 0, 0, -2);
-                SpawnEnemy(3f, -0.04f, 0f, true, Mathf.PI, 7, 1, 8, false, false, 3, 0, -2);
+                SpawnEnemy(3f, -0.04f, 0f, true, Mathf.PI, 7, 1, 8, false, false, 3, 0, 0, -2);
             }
         }
     }

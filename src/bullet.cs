@@ -71,9 +71,6 @@ public class bullet : MonoBehaviour
             destorytype = 0;//子弹销毁类型强制置为通常销毁，完全消弹时需要调用何种销毁方式
         }
         destoryframe = 0;//初始化子弹进入销毁状态的时间
-        // This resets any earlier sendscreensurvive(true), so the screensurvive check below is
-        // always false and an off-screen bullet is always destroyed here.
-        screensurvive = false;//初始化设为子弹不存在可用屏幕内存在
         isinit = 1;//初始化完成
         // The left point marks the top-left corner and the right point the bottom-right, so y must
         // lie below left.y and above right.y.

@@ -29,6 +29,7 @@ public class scorepoint : MonoBehaviour
         // player closely before it is taken.
         selfcolscale3 = new Vector2(0.4f * selfcolscale.x, 0.4f * selfcolscale.y);
         pointcol = GameObject.Find("point_col");
+        father = transform.parent.gameObject;
         lifetime = 0;
     }
 
