@@ -35,6 +35,8 @@ public class GameLoadingControl : MonoBehaviour
     public GameObject listbadge3;
     public GameObject bybadge;
 
+    private int[] practiceslices = { 0, 0, 6, 6, 7, 11, 11, 11, 11 };
+    private int[] practicespellcards = { -1, -1, -1, 2, -666, -666, 2, 4, 6 };
     private System.Random random = new System.Random();
     private PlayerControl playerControl;
     private TailRadar tailRadar;
@@ -49,6 +51,14 @@ public class GameLoadingControl : MonoBehaviour
         accompanybadgeno = senddata.badgeno;
         practice = senddata.practice;
         stage = senddata.stage;
+        if (practice)
+        {
+            // practiceslice is the menu's section (1..8): the slice it starts at and the boss's
+            // start phase (-666 starts the fight at once, N opens phase N+1).
+            stage = senddata.practicestage;
+            slice = practiceslices[senddata.practiceslice];
+            GameObject.Find("BossObject").GetComponent<bossObjectinfo>().startupspellcard = practicespellcards[senddata.practiceslice];
+        }
         player = GameObject.Find("player");
         playerControl = player.GetComponent<PlayerControl>();
         tailRadar = FindObjectOfType<TailRadar>();
