@@ -4,6 +4,7 @@
 // placeholders. The play box is 9 x 10 units around the origin: x -4.5..4.5, y -5..5.
 using UnityEngine;
 using UnityEngine.UI;
+using static Parts;
 
 public static class StageScene
 {
@@ -304,43 +305,6 @@ public static class StageScene
         c.radius = radius;
         c.isTrigger = true;
         return go;
-    }
-
-    static GameObject Obj(string name, Vector3 position = default)
-    {
-        var go = new GameObject(name);
-        go.transform.position = position;
-        return go;
-    }
-
-    static GameObject Obj(string name, GameObject parent, Vector3 localPosition)
-    {
-        var go = new GameObject(name);
-        if (parent != null)
-            go.transform.SetParent(parent.transform);
-        go.transform.localPosition = localPosition;
-        return go;
-    }
-
-    static GameObject Sprite(string name, Vector3 position)
-    {
-        var go = Obj(name, position);
-        go.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
-        return go;
-    }
-
-    static GameObject Sprite(string name, GameObject parent, Vector3 localPosition)
-    {
-        var go = Obj(name, parent, localPosition);
-        go.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
-        return go;
-    }
-
-    static Text UiText(string name, string text, Vector3 position)
-    {
-        var t = Obj(name, position).AddComponent<Text>();
-        t.text = text;
-        return t;
     }
 
     static Image UiImage(string name, Vector3 position, Sprite sprite)

@@ -4,6 +4,7 @@
 // materials are blank placeholders.
 using UnityEngine;
 using UnityEngine.UI;
+using static Parts;
 
 public static class TitleScene
 {
@@ -123,23 +124,9 @@ public static class TitleScene
         }
     }
 
-    static GameObject Obj(string name, Vector3 position = default)
-    {
-        var go = new GameObject(name);
-        go.transform.position = position;
-        return go;
-    }
-
     static GameObject Hidden(GameObject go)
     {
         go.SetActive(false);
-        return go;
-    }
-
-    static GameObject Sprite(string name, Vector3 position)
-    {
-        var go = Obj(name, position);
-        go.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
         return go;
     }
 
@@ -155,13 +142,6 @@ public static class TitleScene
         var go = Obj(name);
         go.AddComponent<ParticleSystem>();
         return go;
-    }
-
-    static Text UiText(string name, string text, Vector3 position)
-    {
-        var t = Obj(name, position).AddComponent<Text>();
-        t.text = text;
-        return t;
     }
 
     static GameObject TextMeshObj(string name, string text, Vector3 position)

@@ -89,7 +89,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         // Half extents of the box (x, y) or the circle's radius (x), in world units.
         internal virtual Vector2 Half => Vector2.zero;
         internal virtual bool Circle => false;
@@ -152,7 +151,8 @@ namespace UnityEngine.UI
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public float fillAmount = 1;
+        float fill = 1;
+        public float fillAmount { get => fill; set => fill = Math.Clamp(value, 0f, 1f); }
     }
 }
 

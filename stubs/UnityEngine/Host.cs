@@ -227,11 +227,7 @@ namespace UnityEngine
             return true;
         }
 
-        static Vector2 Center(Collider2D c)
-        {
-            var s = c.transform.lossyScale;
-            return c.transform.position + c.transform.rotation * new Vector3(c.offset.x * s.x, c.offset.y * s.y, 0);
-        }
+        static Vector2 Center(Collider2D c) => c.transform.position;
 
         static Vector2[] Axes(Collider2D c)
         {
