@@ -133,4 +133,15 @@ public class StageTests
         Assert.True(bullet == null || !bullet.activeInHierarchy);
         Assert.Empty(Host.Errors);
     }
+
+    [Fact]
+    public void Job11_XDoesNotBombBelow8Sp()
+    {
+        var game = Stage();
+        Play.Press(B, 40);
+        game.sp = 7;
+        Play.Run(2, X);
+        Assert.Equal(7, game.sp);
+        Assert.False(Control.isbomb);
+    }
 }
