@@ -101,7 +101,7 @@ public static class TitleScene
         for (int i = 0; i < 3; i++)
         {
             lg.badgelist[i] = Obj("badge" + i, new Vector3(-1.5f + 1.5f * i, 1, 0));
-            Sprite("badgeico", Vector3.zero).transform.SetParent(lg.badgelist[i].transform);
+            Sprite("badgeico", lg.badgelist[i], Vector3.zero);
             lg.badgelist[i].SetActive(false);
         }
         lg.badgesprite = new Sprite[4];
@@ -118,10 +118,7 @@ public static class TitleScene
         var roll = models.AddComponent<fumomodelroll>();
         roll.cirnofumos = new GameObject[3];
         for (int i = 0; i < 3; i++)
-        {
-            roll.cirnofumos[i] = Obj("cirnofumo" + i, new Vector3(-3 + i, -2, 3));
-            roll.cirnofumos[i].transform.SetParent(models.transform);
-        }
+            roll.cirnofumos[i] = Obj("cirnofumo" + i, models, new Vector3(i, 0, 0));
     }
 
     static GameObject Hidden(GameObject go)

@@ -89,7 +89,7 @@ namespace UnityEngine
                 foreach (var o in list)
                 {
                     if (o is GameObject go) Kill(go);
-                    else if (o is Component c && !(c is Transform)) { c.destroyed = true; c.gameObject.components.Remove(c); if (c is MonoBehaviour b) behaviours.Remove(b); }
+                    else if (o is Component c && !(c is Transform)) { Drop(c); c.gameObject.components.Remove(c); }
                 }
             }
         }
@@ -100,8 +100,14 @@ namespace UnityEngine
             foreach (var t in go.transform.children.ToArray()) Kill(t.gameObject);
             go.destroyed = true;
             go.transform.parent?.children.Remove(go.transform);
-            foreach (var c in go.components) { c.destroyed = true; if (c is MonoBehaviour b) behaviours.Remove(b); }
+            foreach (var c in go.components) Drop(c);
             objects.Remove(go);
+        }
+
+        static void Drop(Component c)
+        {
+            c.destroyed = true;
+            if (c is MonoBehaviour b) behaviours.Remove(b);
         }
 
         internal static void DestroyAllBut(Func<GameObject, bool> keep)
@@ -206,13 +212,12 @@ namespace UnityEngine
         {
             Vector2 ha = a.Half, hb = b.Half;
             if (ha.x <= 0 || hb.x <= 0 || (!a.Circle && ha.y <= 0) || (!b.Circle && hb.y <= 0)) return false;
-            Vector2 ca = Center(a), cb = Center(b);
+            Vector2 ca = a.transform.position, cb = b.transform.position;
             if (a.Circle && b.Circle) return (ca - cb).magnitude < ha.x + hb.x;
             if (a.Circle || b.Circle)
             {
-                var (box, circle, hbx, r, cc) = a.Circle ? (b, a, hb, ha.x, ca) : (a, b, ha, hb.x, cb);
+                var (box, hbx, r, d) = a.Circle ? (b, hb, ha.x, ca - cb) : (a, ha, hb.x, cb - ca);
                 float ang = -box.transform.eulerAngles.z * Mathf.PI / 180f;
-                var d = cc - Center(box);
                 var local = new Vector2(d.x * Mathf.Cos(ang) - d.y * Mathf.Sin(ang), d.x * Mathf.Sin(ang) + d.y * Mathf.Cos(ang));
                 var near = new Vector2(Math.Clamp(local.x, -hbx.x, hbx.x), Math.Clamp(local.y, -hbx.y, hbx.y));
                 return (local - near).magnitude < r;
@@ -227,7 +232,6 @@ namespace UnityEngine
             return true;
         }
 
-        static Vector2 Center(Collider2D c) => c.transform.position;
 
         static Vector2[] Axes(Collider2D c)
         {
