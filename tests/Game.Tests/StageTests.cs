@@ -26,6 +26,9 @@ public class StageTests
         Play.Run(1);
 
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Assert.DoesNotContain(Host.Objects, o => o.name == "LoadingGame");
+        var sent = GameObject.Find("SendDataObject").GetComponent<SendDataObject>();   // kept by the load
+        Assert.Equal((3, 1, 1, false), (sent.rank, sent.playerno, sent.badgeno, sent.practice));
         var game = GameObject.Find("EventSystem").GetComponent<GameLoadingControl>();
         Assert.Equal((3, 1, 1, false), (game.rank, game.playerno, game.accompanybadgeno, game.practice));
         Assert.Equal(1, game.stage);

@@ -1,11 +1,10 @@
 using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// Title jobs 1..7 (jobs.md). Keys are read from tick 120; a screen change takes 60 ticks.
+// Title jobs 1..6 (jobs.md; job 7 is in StageTests). Keys are read from tick 120; a screen change takes 60 ticks.
 public class TitleTests
 {
     const int Change = 70;
@@ -160,20 +159,6 @@ public class TitleTests
         Press(KeyCode.Z, Change);
         Assert.Null(Shown("select1"));
         Assert.StartsWith("Hakurei Reimu", Shown("fumoname"));
-        Assert.Empty(Host.Errors);
-    }
-
-    [Fact]
-    public void ZOnBadgeLoadsTheStageAndKeepsTheChoices()
-    {
-        ToCharacter();
-        Press(KeyCode.DownArrow);
-        Press(KeyCode.Z, Change);
-        Press(KeyCode.DownArrow, 16);
-        Run(1, KeyCode.Z);
-        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
-        Assert.DoesNotContain(Host.Objects, o => o.name == "LoadingGame");
-        Assert.Equal((1, 1, 1, false), (Sent.rank, Sent.playerno, Sent.badgeno, Sent.practice));
         Assert.Empty(Host.Errors);
     }
 }
