@@ -93,10 +93,15 @@ public class GameLoadingControl : MonoBehaviour
         {
             gamespeed = 0.3f;
         }
-        if (Input.GetKeyDown(KeyCode.B))
+        if (Input.GetKeyDown(KeyCode.B) && slice != 11)
         {
             slice = 11;
             stfcount = 0;
+            if (practice)
+            {
+                // Practice skips the boss's opening dialogue, so the fight opens as from section 5.
+                GameObject.Find("BossObject").GetComponent<bossObjectinfo>().startupspellcard = -666;
+            }
         }
         Time.timeScale = isstop ? 0 : gamespeed;
     }

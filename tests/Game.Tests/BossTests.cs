@@ -123,4 +123,21 @@ public class BossTests
         Assert.Equal("Cirno", Shown("bossname"));
         Assert.Empty(Host.Errors);
     }
+
+    [Fact]
+    public void Job16_BInPracticeOpensTheBossFirstPhaseAndIsIgnoredDuringTheBoss()
+    {
+        var boss = PracticeTests.PracticeFromTitle(1);
+        var game = GameObject.Find("EventSystem").GetComponent<GameLoadingControl>();
+        Press(B, 120);
+        Assert.Equal((11, 1), (game.slice, boss.spellcard));
+        Assert.NotEmpty(Live("bullet"));                // the boss fires
+
+        int tick = game.stfcount;
+        Press(B, 30);                                   // no second call of the boss
+        Assert.Equal(tick + 31, game.stfcount);
+        Assert.Equal(1, boss.spellcard);
+        Assert.True(game.canshoot);
+        Assert.Empty(Host.Errors);
+    }
 }

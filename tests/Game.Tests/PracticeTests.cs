@@ -7,7 +7,7 @@ using static UnityEngine.KeyCode;
 public class PracticeTests
 {
     // Practice, Easy, the given section of stage 1, Reimu, badge 0; then the stage's first ticks.
-    static bossObjectinfo PracticeFromTitle(int section)
+    internal static bossObjectinfo PracticeFromTitle(int section)
     {
         Load(0);
         Run(119);
