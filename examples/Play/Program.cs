@@ -52,7 +52,8 @@ public static class Program
     }
 
     // Scene and tick, the shown texts (`name: text`; a text faded to alpha 0 is not shown), the
-    // UI images' sprites from left to right and the number of active objects per tag.
+    // player's place (and `focus` while its marker shows), the UI images' sprites from left to
+    // right (`name:fill` for one filled below 1) and the number of active objects per tag.
     public static string Screen()
     {
         var live = Host.Objects.Where(o => o.activeInHierarchy).ToList();
@@ -66,10 +67,14 @@ public static class Program
             if (!string.IsNullOrWhiteSpace(text))
                 s.Append($"{o.name}: {text.Trim().Replace("\n", " / ")}\n");
         }
+        PlayerControl player = live.Select(o => o.GetComponent<PlayerControl>()).FirstOrDefault(p => p != null);
+        if (player != null)
+            s.Append($"player {player.transform.position.x:0.00} {player.transform.position.y:0.00}"
+                + (player.pnt.GetComponent<Renderer>().enabled ? " focus" : "") + "\n");
         var images = live.Select(o => o.GetComponent<Image>())
             .Where(i => i != null && i.enabled && i.color.a > 0 && i.sprite != null)
             .OrderBy(i => i.transform.position.x)
-            .Select(i => i.sprite.name);
+            .Select(i => i.fillAmount < 1 ? $"{i.sprite.name}:{i.fillAmount:0.00}" : i.sprite.name);
         s.Append("images: " + string.Join(" ", images) + "\n");
         foreach (string tag in new[] { "enemyobj", "bullet", "playerbullet", "point" })
             s.Append($"{tag} {live.Count(o => o.tag == tag)}  ");

@@ -1,7 +1,6 @@
 // Builds the stage scene (build index 1) in code, as the engine would load it from the scene file:
 // the objects the stage scripts find by name, every public field they use, and the prefabs they
-// clone (see /work/shared/scenes.md, "Stage scene", "Prefabs" and "Layout"). Sprites are blank
-// placeholders. The play box is 9 x 10 units around the origin: x -4.5..4.5, y -5..5.
+// clone. Sprites are blank placeholders. The play box is 9 x 10 units around the origin: x -4.5..4.5, y -5..5.
 using UnityEngine;
 using UnityEngine.UI;
 using static Parts;
@@ -143,7 +142,7 @@ public static class StageScene
         info.enemyspawnpoint = waypoints;
         info.bls = Spawner("BulletSpawn", boss, bulary);
         info.bls2 = Spawner("BulletSpawn2", boss, bulary);
-        info.bosshp = UiImage("bosshp", new Vector3(0, 4.9f, 0), null);
+        info.bosshp = UiImage("bosshp", new Vector3(0, 4.9f, 0), new Sprite { name = "bosshp" });
         info.bosshpmod10 = UiImage("bosstime10", new Vector3(-4.3f, 4.6f, 0), null);
         info.bosshpmod1 = UiImage("bosstime1", new Vector3(-4.0f, 4.6f, 0), null);
         info.bossname = UiText("bossname", "", new Vector3(-3.5f, 4.8f, 0));

@@ -1,7 +1,6 @@
 // Builds the title scene (build index 0) in code, as the engine would load it from the scene
 // file: the objects LoadingGame, Playerselecttext, practicemode, SendDataObject and fumomodelroll
-// use, with their fields wired (see /work/shared/scenes.md, "Title scene"). Sprites and
-// materials are blank placeholders.
+// use, with their fields wired. Sprites and materials are blank placeholders.
 using UnityEngine;
 using UnityEngine.UI;
 using static Parts;

@@ -1,4 +1,4 @@
-// Jobs 14 and 16 of /work/shared/jobs.md: the midboss and the boss, the pause and the manual's keys.
+// Jobs 14 and 16: the midboss and the boss, the pause and the manual's keys.
 using System;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 12, 13 and 17 of /work/shared/jobs.md: items, the badge burst, and what a player sees
+// Jobs 12, 13 and 17: items, the badge burst, and what a player sees
 // beside them, in the stage scene as examples/Play builds it.
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 7..11 of /work/shared/jobs.md: the stage scene as examples/Play builds it, driven by keys.
+// Jobs 7..11: the stage scene as examples/Play builds it, driven by keys.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
