@@ -33,15 +33,16 @@ public class ItemTests
     public void Job12_ItemsDropRiseFallAndHomeInToTheCounters()
     {
         Stage();
-        Run(150, Z);                                       // the first wave falls to the shots
-        Assert.Contains(Live("point"), p => p.transform.parent.GetComponent<SpriteRenderer>().sprite.name == "bluepoint");
+        Run(150, Z);                                       // the first wave falls to the shots,
+        Assert.NotEqual("0", Shown("bluepointcount"));     // and its blue points are taken
 
         Stage();
         Press(B, 40);                                      // the boss's dialogue: nothing else about
         var item = Drop(0, 1, At + new Vector2(3, 1))[0];  // beside the player; gone below by tick 80
         var look = item.GetComponent<SpriteRenderer>();
         Run(2);
-        Assert.InRange(look.color.a, 0.01f, 0.9f);         // fading in
+        Assert.InRange(look.color.a, 0.01f, 0.9f);         // fading in, in the blue point's look
+        Assert.Equal("bluepoint", look.sprite.name);
         Run(8);
         float top = item.transform.position.y;
         Assert.True(top > At.y + 1 && look.color.a == 1);  // risen
