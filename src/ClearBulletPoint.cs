@@ -55,6 +55,7 @@ public class ClearBulletPoint : MonoBehaviour
                 if (loadframe-1-startframe==60) {
                     transform.localScale = new Vector3(1,1,1);
                     transform.position = endpos;
+                    rb2D.velocity = new Vector2(0,0);
                     loadframe = 0;
                     startframe = 0;
                 }
@@ -69,6 +70,7 @@ public class ClearBulletPoint : MonoBehaviour
                 if (loadframe-1-startframe==120) {
                     transform.localScale = new Vector3(1,1,1);
                     transform.position = endpos;
+                    rb2D.velocity = new Vector2(0,0);
                     loadframe = 0;
                     startframe = 0;
                 }

@@ -85,9 +85,9 @@ public class EnemyObjectinfo : MonoBehaviour
             bls.sendmethod(diedblsnumber);
         }
        
-        // hp stays at or below 0 during the fade, so the score is sent every fade frame, four
-        // times before removal, not once.
-        if (hp <= 0)
+        // hp stays at or below 0 during the fade, so the score is sent only on the frame the fade
+        // starts.
+        if (hp <= 0 && ondestoycount == 0)
         {
             self_destroy();
             if (enemytype == 0 || enemytype == 3)
@@ -406,10 +406,10 @@ public class EnemyObjectinfo : MonoBehaviour
             ang1 = ang1 + 2 * (Mathf.PI / 2 - ang1);
 
         if (pntchanax == 0 && pntchanay >= 0)
-            ang1 = -(Mathf.PI / 2);
+            ang1 = Mathf.PI;
 
         if (pntchanax == 0 && pntchanay < 0)
-            ang1 = (Mathf.PI / 2);
+            ang1 = 0;
 
         return ang1;
     }

@@ -24,6 +24,8 @@ using UnityEngine;
     private Vector2 pos7;
     private Vector2 pos8;
     private int[] spawninit;
+    // One generator for all spawns: Randoms made in the same millisecond draw alike.
+    private System.Random random = new System.Random();
     // Start is called before the first frame update
     void Start()
     {
@@ -145,15 +147,15 @@ using UnityEngine;
         }
         if (noisex)
         {
-            // System.Random().Next(max) returns a value in 0..max-1 and throws if max is negative.
+            // random.Next(max) returns a value in 0..max-1 and throws if max is negative.
             // The sine of that integer shifts the position by at most 1 unit either way.
-            int num = new System.Random().Next(scr.stfcount + scr.seed);
+            int num = random.Next(scr.stfcount + scr.seed);
             v.x += 1*Mathf.Sin(num);
         }
         if (noisey)
         {
-            // The same jitter is applied to y. It uses a separate Random instance and draw.
-            float num = new System.Random().Next(scr.stfcount + scr.seed);
+            // The same jitter is applied to y, with its own draw.
+            float num = random.Next(scr.stfcount + scr.seed);
             v.y += 1 * Mathf.Sin(num);
         }
         return v;

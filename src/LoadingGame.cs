@@ -230,6 +230,8 @@ public class LoadingGame : MonoBehaviour
         // Sized maxstate+1. Only indices 0..2 are filled below.
         buttonarray = new Text[maxstate+1];//状态选择中文字现状
         cylinder1_y = cylinder1.transform.position.y;
+        // The difficulty cube's base scale, in case no Update falls on tick 10 of transition 901.
+        rankselectcube1bv3 = rankselectcube1b.transform.localScale;
         cam3d_initpos = cam3d.transform.position;//开场动画预备
         cam3d_initrot = cam3d.transform.rotation;
         buttonarray[0] = gamestart;
@@ -775,7 +777,7 @@ public class LoadingGame : MonoBehaviour
                     {
                         buttonarray3d[i].transform.eulerAngles = new Vector3(buttonarray3d[i].transform.eulerAngles.x, 0, buttonarray3d[i].transform.eulerAngles.z);
                     }
-                    if (Mathf.Abs(buttonarray3d[i].transform.eulerAngles.y) <= 180)
+                    else if (Mathf.Abs(buttonarray3d[i].transform.eulerAngles.y) <= 180)
                     {
                         buttonarray3d[i].transform.eulerAngles = new Vector3(buttonarray3d[i].transform.eulerAngles.x, buttonarray3d[i].transform.eulerAngles.y - 0.3f, buttonarray3d[i].transform.eulerAngles.z);
                     }
@@ -1415,11 +1417,11 @@ public class LoadingGame : MonoBehaviour
             }
             foreach (GameObject go in titleroll2)
             {
-                float spd = 0.0007f;
+                float spd = 0.0009f;
                 go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                if (-go.transform.position.y + GameObject.Find("titlerollgroupbnd").transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                if (-go.transform.position.y + GameObject.Find("titlerollgroupbnd_1").transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                 {
-                    go.transform.position = GameObject.Find("titlerollgroupbnd").transform.position;
+                    go.transform.position = GameObject.Find("titlerollgroupbnd_1").transform.position;
                 }
             }
             //titlepartsys动画
@@ -1500,7 +1502,7 @@ public class LoadingGame : MonoBehaviour
 
 
             // Hands over to the difficulty screen and restarts the tick base.
-            if (sendleft==60)
+            if (sendleft>=60)
             {
                 sendleft = 0;
                 gameselect = 1;
@@ -1610,11 +1612,11 @@ public class LoadingGame : MonoBehaviour
             }
             foreach (GameObject go in titleroll2)
             {
-                float spd = 0.0007f;
+                float spd = 0.0009f;
                 go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                if (-go.transform.position.y + GameObject.Find("titlerollgroupbnd").transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                if (-go.transform.position.y + GameObject.Find("titlerollgroupbnd_1").transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                 {
-                    go.transform.position = GameObject.Find("titlerollgroupbnd").transform.position;
+                    go.transform.position = GameObject.Find("titlerollgroupbnd_1").transform.position;
                 }
             }
             GameObject go1 = new GameObject();
@@ -1680,11 +1682,15 @@ public class LoadingGame : MonoBehaviour
                 cam3d_sldpos = cam3d_initpos;
                 cam3d_sldrot = cam3d_initrot;
             }
-            if (sendleft == 60)
+            if (sendleft >= 60)
             {
                 sendleft = 0;
                 gameselect = 0;
                 gameselectcount = currentcount;
+                gamestart.enabled = true;
+                tutorial.enabled = true;
+                quit.enabled = true;
+                info.enabled = true;
             }
         }
         if (gameselect == 902)
@@ -1883,7 +1889,7 @@ public class LoadingGame : MonoBehaviour
             cam3d_sldpos = cam3dtran3.transform.position;
             cam3d_sldrot = cam3dtran3.transform.rotation;
             framefstwork = false;
-            if (sendleft == 60)
+            if (sendleft >= 60)
             {
                 sendleft = 0;
                 gameselect = 3;
@@ -2064,7 +2070,7 @@ public class LoadingGame : MonoBehaviour
             cam3d_sldpos = cam3dtran1.transform.position;
             cam3d_sldrot = cam3dtran1.transform.rotation;
             framefstwork = false;
-            if (sendleft == 60)
+            if (sendleft >= 60)
             {
                 sendleft = 0;
                 gameselect = 1;
@@ -2135,7 +2141,7 @@ public class LoadingGame : MonoBehaviour
                 }
             }
             framefstwork = false;
-            if (sendleft == 60)
+            if (sendleft >= 60)
             {
                 sendleft = 0;
                 gameselect = 4;
@@ -2178,7 +2184,7 @@ public class LoadingGame : MonoBehaviour
             }
             framefstwork = false;
 
-            if (sendleft == 60)
+            if (sendleft >= 60)
             {
                 sendleft = 0;
                 gameselect = 3;
@@ -2351,7 +2357,7 @@ public class LoadingGame : MonoBehaviour
             cam3d_sldpos =cam3dtran1.transform.position;
             cam3d_sldrot = cam3dtran1.transform.rotation;
             framefstwork = false;
-            if (sendleft == 60)
+            if (sendleft >= 60)
             {
                 sendleft = 0;
                 gameselect = 5;
@@ -2536,7 +2542,7 @@ public class LoadingGame : MonoBehaviour
             cam3d_sldpos = cam3dtran3.transform.position;
             cam3d_sldrot = cam3dtran3.transform.rotation;
             framefstwork = false;
-            if (sendleft == 60)
+            if (sendleft >= 60)
             {
                 sendleft = 0;
                 gameselect = 3;
@@ -2561,7 +2567,7 @@ public class LoadingGame : MonoBehaviour
             }
 
 
-            if (sendleft == 1)
+            if (sendleft >= 1)
             {
                 sendleft = 0;
                 gameselect = 1;

@@ -1781,11 +1781,11 @@ public class bossObjectinfo : MonoBehaviour
         }
         if (vecx == 0 && vecy >= 0)
         {
-            answer = -Mathf.PI / 2;
+            answer = Mathf.PI;
         }
         if (vecx == 0 && vecy < 0)
         {
-            answer = Mathf.PI / 2;
+            answer = 0;
         }
         return answer;
     }
@@ -1866,11 +1866,11 @@ public class bossObjectinfo : MonoBehaviour
         }
         if (vecx == 0 && vecy >= 0)
         {
-            angle = -Mathf.PI / 2;
+            angle = Mathf.PI;
         }
         if (vecx == 0 && vecy < 0)
         {
-            angle = Mathf.PI / 2;
+            angle = 0;
         }
         return angle;
     }

@@ -809,11 +809,11 @@ public class bullet : MonoBehaviour
         }
         if (shiftX == 0 && shiftY >= 0)
         {
-            lastang = -Mathf.PI / 2;
+            lastang = Mathf.PI;
         }
         if (shiftX == 0 && shiftY < 0) 
         {
-            lastang = Mathf.PI / 2;
+            lastang = 0;
         }
         return lastang;
     }

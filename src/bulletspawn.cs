@@ -119,11 +119,9 @@ public class bulletspawn : MonoBehaviour
             int fre=60;
             if(script.fcount-srfcount <= 120 ){
                 fre=60;
-            }
-            if(script.fcount-srfcount <= 180 ){
+            }else if(script.fcount-srfcount <= 180 ){
                 fre=40;
-            }
-            if(script.fcount-srfcount <= 240 ){
+            }else if(script.fcount-srfcount <= 240 ){
                 fre=30;
             }else{
                  fre=25;
@@ -136,7 +134,7 @@ public class bulletspawn : MonoBehaviour
                         // Three identical-timing lines of 20 bullets with zero initial speed and
                         // acceleration rising in 0.02 steps by i%10. The lines differ only in
                         // direction and in the ±0.5 x-offset from the spawner.
-                        sr.sendvelocity(0,(i>10?1:-1)*3.1415926535f/2,(i%10*0.02f+0.02f),0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:-1)*3.1415926535f/2,(i%10*0.02f+0.02f),0,0,0);
                         sr.sendinittype(1);
                     }
                 }
@@ -146,7 +144,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>10?1:0)*3.1415926535f,(i%10)*0.02f+0.02f,0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:0)*3.1415926535f,(i%10)*0.02f+0.02f,0,0,0);
                         sr.sendposition(transform.position,0.5f,0);
                         sr.sendinittype(1);
                     }
@@ -157,7 +155,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>10?1:0)*3.1415926535f,(i%10)*0.02f+0.02f,0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:0)*3.1415926535f,(i%10)*0.02f+0.02f,0,0,0);
                         sr.sendposition(transform.position,-0.5f,0);
                         sr.sendinittype(1);
                     }
@@ -309,11 +307,9 @@ public class bulletspawn : MonoBehaviour
             int fre=120;
             if(script.fcount-srfcount <= 120 ){
                 fre=120;
-            }
-            if(script.fcount-srfcount <= 180 ){
+            }else if(script.fcount-srfcount <= 180 ){
                 fre=100;
-            }
-            if(script.fcount-srfcount <= 240 ){
+            }else if(script.fcount-srfcount <= 240 ){
                 fre=80;
             }else{
                  fre=60;
@@ -323,7 +319,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>10?1:-1)*3.1415926535f/2,(i%10*0.01f+0.01f),0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:-1)*3.1415926535f/2,(i%10*0.01f+0.01f),0,0,0);
                         sr.sendinittype(1);
                     }
                 }
@@ -333,7 +329,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>10?1:0)*3.1415926535f,(i%10)*0.01f+0.01f,0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:0)*3.1415926535f,(i%10)*0.01f+0.01f,0,0,0);
                         sr.sendposition(transform.position,0.5f,0);
                         sr.sendinittype(1);
                     }
@@ -344,7 +340,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>10?1:0)*3.1415926535f,(i%10)*0.01f+0.01f,0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:0)*3.1415926535f,(i%10)*0.01f+0.01f,0,0,0);
                         sr.sendposition(transform.position,-0.5f,0);
                         sr.sendinittype(1);
                     }
@@ -1874,7 +1870,7 @@ public class bulletspawn : MonoBehaviour
         float b=bulletpos.y-playerpos.y;
         float ang=0;
         // With a == 0 the Atan step is skipped and ang stays 0, but the last two branches below
-        // then override it with ∓π/2, so every input gets an angle.
+        // then set π (player below) or 0 (player above), so every input gets an angle.
         if(a!=0){
             ang=Mathf.Abs(Mathf.Atan(a/b));
         }
@@ -1890,10 +1886,10 @@ public class bulletspawn : MonoBehaviour
             ang+=2*((float)(Mathf.PI/2-ang));
         }
         if(a==0 && b>=0){
-            ang=-Mathf.PI/2;
+            ang=Mathf.PI;
         }
         if(a==0 && b<0){
-            ang=Mathf.PI/2;
+            ang=0;
         }
         return ang;
     }

@@ -176,9 +176,9 @@ public class player_bul : MonoBehaviour
                 this.ang %= 6.28318548f;
                 if (targetang != 0f && (Mathf.Abs(this.ang - targetang) <= 0.2617994f || Mathf.Abs(this.ang - targetang) >= 6.02138567f))
                 {
-                    // A difference of π or more means the short way round crosses the 0/2π seam,
-                    // so the turn goes the other way.
-                    if (Mathf.Abs(this.ang - targetang) >= 3.14159274f)
+                    // The sign of sin(target - heading) gives the short way round, across the
+                    // 0/2π seam too.
+                    if (Mathf.Sin(targetang - this.ang) < 0f)
                     {
                         this.ang -= 0.019634955f;
                     }
@@ -699,11 +699,11 @@ public class player_bul : MonoBehaviour
         }
         if (dx == 0f && dy >= 0f)
         {
-            angle = -1.57079637f;
+            angle = 3.14159274f;
         }
         if (dx == 0f && dy < 0f)
         {
-            angle = 1.57079637f;
+            angle = 0f;
         }
         return angle;
     }

@@ -114,15 +114,15 @@ public class scorepointfather : MonoBehaviour
         {
             ANG += 2 * (Mathf.PI / 2f - ANG);
         }
-        // Directly above or on the player the pickup heads along negative x, and directly below it
-        // heads along positive x.
+        // Directly above or on the player the pickup heads down (π), and directly below it heads
+        // up (0).
         if (x == 0 && y >= 0)
         {
-            ANG = -Mathf.PI / 2f;
+            ANG = Mathf.PI;
         }
         if (x == 0 && y < 0)
         {
-            ANG = Mathf.PI / 2f;
+            ANG = 0;
         }
         return ANG;
     }

@@ -56,6 +56,26 @@ public class BossTests
     }
 
     [Fact]
+    public void Job14_TheBossMovesStraightToAPointRightBelowIt()
+    {
+        Stage();
+        Press(B, 32);                                   // the boss talks and stands still
+        var boss = Boss;
+        Vector2 below = (Vector2)boss.transform.position + new Vector2(0, -1);
+        boss.movingboss(below, true, 0.1f);             // as the patterns move it between points
+        Run(15);
+        Assert.Equal(below, (Vector2)boss.transform.position);
+
+        var game = Stage();
+        Named("ES_Point6").transform.position = new Vector3(0, 6.5f, 0);   // the midboss enters above point 8
+        game.slice = 6;
+        game.stfcount = 0;
+        Run(60);
+        Assert.Equal(0, Boss.transform.position.x, 3);
+        Assert.InRange(Boss.transform.position.y, 2.5f, 5f);               // gliding down to it
+    }
+
+    [Fact]
     public void Job14_TheBossTalksFightsFourPhasesThenTheStageEnds()
     {
         var game = Stage();

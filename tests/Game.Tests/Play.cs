@@ -29,6 +29,14 @@ public static class Play
 
     public static void Run(int frames, params KeyCode[] keys) => Program.Run(frames, keys);
 
+    // One slow frame: `ticks` fixed ticks pass before its single Update, as below 60 frames a second.
+    public static void SlowFrame(int ticks)
+    {
+        Time.timeScale = ticks;
+        Run(1);
+        Time.timeScale = 1;
+    }
+
     // One key press: held for one frame, then released for `wait` frames.
     public static void Press(KeyCode key, int wait = 15)
     {

@@ -1,4 +1,5 @@
 // Jobs 7..11: the stage scene as examples/Play builds it, driven by keys.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -72,6 +73,26 @@ public class StageTests
     }
 
     [Fact]
+    public void Job9_ReimusFocusedShotTurnsTowardAnEnemyAndNotPastIt()
+    {
+        Stage(rank: 3, playerno: 0);
+        var spawner = GameObject.Find("EnemySpawn").GetComponent<EnemySpawn>();
+        spawner.SpawnEnemy(0, 0, 0, true, 0, 0, 0, 7, false, false);
+        spawner.ctenemyobject.transform.position = new Vector2(0.7f, 4.5f);   // 0.1 right of the right shot
+
+        // The first right-hand type 2 shot, once it is past the ticks that turn it.
+        GameObject shot = null;
+        while (shot == null || shot.transform.position.y < 2)
+        {
+            Run(1, Z, LeftShift);
+            shot ??= Live("playerbullet").FirstOrDefault(b => b.transform.localScale.y == 5 && b.transform.position.x > 0);
+        }
+        float z = shot.transform.eulerAngles.z;      // the sprite turns against the heading
+        float heading = (z > 180 ? 360 - z : -z) * Mathf.PI / 180;
+        Assert.InRange(heading, 0f, 0.04f);         // about 0.02 right, as the enemy lies
+    }
+
+    [Fact]
     public void Job9_MarisaFiresFourLasersAtHerOptionsAndFocusedShells()
     {
         Stage(rank: 3, playerno: 1);
@@ -103,6 +124,31 @@ public class StageTests
         Assert.True(score.totalscore >= 1000);            // at least one enemy destroyed
         string digits = string.Concat(score.scoreimg.Select(i => i.sprite.name));
         Assert.Equal(score.totalscore.ToString("D10"), digits);
+    }
+
+    // Slice 3's pair fires pattern 4 (Normal) or 14 (Easy): a volley every 60 (120) ticks in the
+    // pattern's first 120 ticks, then every 40 (100) up to its tick 180.
+    [Theory]
+    [InlineData(3, 60, 40)]
+    [InlineData(1, 120, 100)]
+    public void Job10_TheSlice3PairSpacesItsVolleysByThePatternsAge(int rank, int first, int second)
+    {
+        var game = Stage(rank: rank);
+        game.slice = 3;
+        game.stfcount = 0;
+        Play.Run(71);                                     // the pair enters at tick 70
+        var pair = Live("enemyobj").Select(o => o.GetComponent<bulletspawn>()).ToArray();
+        Assert.Equal(2, pair.Length);
+        var seen = new HashSet<GameObject>(Host.Objects);
+        var volleys = new List<int>();
+        while (game.fcount - pair[0].srfcount < 180)
+        {
+            Play.Run(1);
+            if (Host.Objects.Count(o => o.name == "bullet33(Clone)" && seen.Add(o)) >= 60)
+                volleys.Add(game.fcount);
+        }
+        Assert.NotEmpty(volleys);
+        Assert.All(volleys, t => Assert.Equal(0, t % (t - pair[0].srfcount <= 120 ? first : second)));
     }
 
     [Fact]

@@ -95,6 +95,20 @@ public class TitleTests
     }
 
     [Fact]
+    public void DifficultyOpensWhenASlowFrameSkipsTheChangesLastTick()
+    {
+        Intro();
+        Run(1, KeyCode.Z);
+        Run(59);
+        SlowFrame(2);                               // ticks 60 and 61 of the change in one frame
+        Run(10);
+        Assert.True(Named("buttonrank3d_1").activeSelf);
+        Press(KeyCode.UpArrow);
+        Press(KeyCode.Z, Change);
+        Assert.Equal(3, Sent.rank);
+    }
+
+    [Fact]
     public void CharacterShowsReimuOrMarisa()
     {
         ToCharacter();
