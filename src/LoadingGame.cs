@@ -1871,7 +1871,7 @@ public class LoadingGame : MonoBehaviour
                 }
                 // The name, image and info appear at tick 30 at alpha 0, then fade in at 9/255 per
                 // tick.
-                if (sendleft == 30)
+                if (sendleft >= 30)
                 {
                     fumoname.SetActive(true);
                     fumoimg.SetActive(true);
@@ -2175,7 +2175,7 @@ public class LoadingGame : MonoBehaviour
                 badgechain.transform.position = new Vector3(badigechainpos.x - dy, badigechainpos.y - dy, badigechainpos.z);
             }
             // The badges are hidden at tick 15.
-            if (sendleft == 15 && framefstwork)
+            if (sendleft >= 15 && framefstwork)
             {
                 foreach(GameObject go in badgelist)
                 {
@@ -2524,7 +2524,7 @@ public class LoadingGame : MonoBehaviour
                     fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (5 * (sendleft - 15) >= 99 ? 99 : 5 * (sendleft - 15)) / 255.0f);
                     fumocircle.transform.eulerAngles = new Vector3(fumocircle.transform.eulerAngles.x, fumocircle.transform.eulerAngles.y, fumocircle.transform.eulerAngles.z + 1 * (float)(60 - sendleft) / 22);
                 }
-                if (sendleft == 30)
+                if (sendleft >= 30)
                 {
                     fumoname.SetActive(true);
                     fumoimg.SetActive(true);

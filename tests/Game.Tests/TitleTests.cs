@@ -95,7 +95,7 @@ public class TitleTests
     }
 
     [Fact]
-    public void DifficultyOpensWhenASlowFrameSkipsTheChangesLastTick()
+    public void ScreensChangeWhenASlowFrameSkipsTheirTimedTicks()
     {
         Intro();
         Run(1, KeyCode.Z);
@@ -104,8 +104,12 @@ public class TitleTests
         Run(10);
         Assert.True(Named("buttonrank3d_1").activeSelf);
         Press(KeyCode.UpArrow);
-        Press(KeyCode.Z, Change);
+        Run(1, KeyCode.Z);
+        Run(29);
+        SlowFrame(2);                               // ticks 30 and 31: the character's texts appear
+        Run(40);
         Assert.Equal(3, Sent.rank);
+        Assert.StartsWith("Hakurei Reimu", Shown("fumoname"));
     }
 
     [Fact]
