@@ -82,7 +82,7 @@ public class StageTests
 
         // The first right-hand type 2 shot, once it is past the ticks that turn it.
         GameObject shot = null;
-        while (shot == null || shot.transform.position.y < 2)
+        for (int i = 0; i < 60 && (shot == null || shot.transform.position.y < 2); i++)
         {
             Run(1, Z, LeftShift);
             shot ??= Live("playerbullet").FirstOrDefault(b => b.transform.localScale.y == 5 && b.transform.position.x > 0);
