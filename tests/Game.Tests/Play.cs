@@ -29,7 +29,7 @@ public static class Play
 
     public static void Run(int frames, params KeyCode[] keys) => Program.Run(frames, keys);
 
-    // One slow frame: `ticks` fixed ticks pass before its single Update, as below 60 frames a second.
+    // One slow frame: `ticks` fixed ticks before its one Update, as below 60 frames a second.
     public static void SlowFrame(int ticks)
     {
         Time.timeScale = ticks;
