@@ -1,4 +1,4 @@
-// Jobs 14 and 16: the midboss and the boss, the pause and the manual's keys.
+// The midboss and the boss, the pause and the manual's keys.
 using System;
 using UnityEngine;
 using Xunit;
@@ -22,10 +22,10 @@ public class BossTests
     [Theory]
     [InlineData(3)]
     [InlineData(1)]
-    public void Job14_TheMidbossEntersAndLosesANonspellAndASpellCard(int rank)
+    public void TheMidbossEntersAndLosesANonspellAndASpellCard(int rank)
     {
         var game = Stage(rank);
-        game.slice = 6;                                 // past the waves (job 10): the midboss is called at tick 10
+        game.slice = 6;                                 // past the waves: the midboss is called at tick 10
         game.stfcount = 0;
         Run(42);                                        // entry; the hp bar fills over 30 ticks
         var boss = Boss;
@@ -56,7 +56,7 @@ public class BossTests
     }
 
     [Fact]
-    public void Job14_TheBossMovesStraightToAPointRightBelowIt()
+    public void TheBossMovesStraightToAPointRightBelowIt()
     {
         Stage();
         Press(B, 32);                                   // the boss talks and stands still
@@ -76,7 +76,7 @@ public class BossTests
     }
 
     [Fact]
-    public void Job14_TheBossTalksFightsFourPhasesThenTheStageEnds()
+    public void TheBossTalksFightsFourPhasesThenTheStageEnds()
     {
         var game = Stage();
         Press(B, 32);                                   // the boss enters and starts talking
@@ -109,7 +109,7 @@ public class BossTests
     }
 
     [Fact]
-    public void Job16_EscapePausesOTogglesTheStrongShotJKLSetTheSpeedBJumpsToTheBoss()
+    public void EscapePausesOTogglesTheStrongShotJKLSetTheSpeedBJumpsToTheBoss()
     {
         var game = Stage();
         Press(Escape, 1);
@@ -145,7 +145,7 @@ public class BossTests
     }
 
     [Fact]
-    public void Job16_BInPracticeOpensTheBossFirstPhaseAndIsIgnoredDuringTheBoss()
+    public void BInPracticeOpensTheBossFirstPhaseAndIsIgnoredDuringTheBoss()
     {
         var boss = PracticeTests.PracticeFromTitle(1);
         var game = GameObject.Find("EventSystem").GetComponent<GameLoadingControl>();

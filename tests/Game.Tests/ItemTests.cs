@@ -1,4 +1,4 @@
-// Jobs 12, 13 and 17: items, the badge burst, and what a player sees
+// Items, the badge burst, and what a player sees
 // beside them, in the stage scene as examples/Play builds it.
 using System;
 using System.Linq;
@@ -30,7 +30,7 @@ public class ItemTests
         .Select(o => o.GetComponent<ReimuservitorControl>()).Where(s => s != null).ToArray();
 
     [Fact]
-    public void Job12_ItemsDropRiseFallAndHomeInToTheCounters()
+    public void ItemsDropRiseFallAndHomeInToTheCounters()
     {
         Stage();
         Run(150, Z);                                       // the first wave falls to the shots,
@@ -71,7 +71,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void Job13_AFullMeterBurstsAndItsEndBringsServitorsOrMarisasSpecialShot()
+    public void AFullMeterBurstsAndItsEndBringsServitorsOrMarisasSpecialShot()
     {
         // Reimu with badge 0: 15 white badges fill the meter; blue points taken in the burst count
         // for its bonus level.
@@ -117,7 +117,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void Job17_GrazeItemLineOptionsBackgroundAndPoolCounter()
+    public void GrazeItemLineOptionsBackgroundAndPoolCounter()
     {
         // Reimu at the boss's dialogue: the options slide with focus; a bullet in the graze area
         // lights the sparks, which go out within 10 ticks.

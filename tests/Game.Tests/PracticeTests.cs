@@ -3,7 +3,7 @@ using Xunit;
 using static Play;
 using static UnityEngine.KeyCode;
 
-// Job 15: the practice section chosen on the title starts the stage there.
+// The practice section chosen on the title starts the stage there.
 public class PracticeTests
 {
     // Practice, Easy, the given section of stage 1, Reimu, badge 0; then the stage's first ticks.

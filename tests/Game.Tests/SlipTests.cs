@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The three slips of gaps.md section 2, each seen when the stage runs.
+// Three slips, each seen when the stage runs.
 public class SlipTests
 {
     [Fact]

@@ -1,4 +1,4 @@
-// Jobs 7..11: the stage scene as examples/Play builds it, driven by keys.
+// The stage scene as examples/Play builds it, driven by keys.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,7 +13,7 @@ public class StageTests
     static PlayerControl Control => Player.GetComponent<PlayerControl>();
 
     [Fact]
-    public void Job7_BadgeScreenZLoadsTheStageWithTheTitlesChoices()
+    public void BadgeScreenZLoadsTheStageWithTheTitlesChoices()
     {
         Play.Load(0);
         Play.Run(120);
@@ -37,7 +37,7 @@ public class StageTests
     }
 
     [Fact]
-    public void Job8_ArrowsMoveAt6ShiftAt3AndTheWallsHoldThePlayer()
+    public void ArrowsMoveAt6ShiftAt3AndTheWallsHoldThePlayer()
     {
         Stage();
         Play.Press(B, 40);           // straight to the boss: no waves, and the dialogue waits
@@ -58,7 +58,7 @@ public class StageTests
     }
 
     [Fact]
-    public void Job9_ReimuShootsNeedlesAndAmuletsThatHitEnemies()
+    public void ReimuShootsNeedlesAndAmuletsThatHitEnemies()
     {
         Stage(rank: 3, playerno: 0);
         Play.Run(10, Z);
@@ -73,7 +73,7 @@ public class StageTests
     }
 
     [Fact]
-    public void Job9_ReimusFocusedShotTurnsTowardAnEnemyAndNotPastIt()
+    public void ReimusFocusedShotTurnsTowardAnEnemyAndNotPastIt()
     {
         Stage(rank: 3, playerno: 0);
         var spawner = GameObject.Find("EnemySpawn").GetComponent<EnemySpawn>();
@@ -93,7 +93,7 @@ public class StageTests
     }
 
     [Fact]
-    public void Job9_MarisaFiresFourLasersAtHerOptionsAndFocusedShells()
+    public void MarisaFiresFourLasersAtHerOptionsAndFocusedShells()
     {
         Stage(rank: 3, playerno: 1);
         Play.Run(60, Z);
@@ -111,7 +111,7 @@ public class StageTests
     [Theory]
     [InlineData(3)]
     [InlineData(1)]
-    public void Job10_TheTimelineSendsWavesAndKillsScoreInTheDigits(int rank)
+    public void TheTimelineSendsWavesAndKillsScoreInTheDigits(int rank)
     {
         var game = Stage(rank: rank);
         Play.Run(30);
@@ -131,7 +131,7 @@ public class StageTests
     [Theory]
     [InlineData(3, 60, 40)]
     [InlineData(1, 120, 100)]
-    public void Job10_TheSlice3PairSpacesItsVolleysByThePatternsAge(int rank, int first, int second)
+    public void TheSlice3PairSpacesItsVolleysByThePatternsAge(int rank, int first, int second)
     {
         var game = Stage(rank: rank);
         game.slice = 3;
@@ -152,7 +152,7 @@ public class StageTests
     }
 
     [Fact]
-    public void Job11_HitsBombThenMissAndXBombsClearBullets()
+    public void HitsBombThenMissAndXBombsClearBullets()
     {
         var game = Stage();
         Play.Press(B, 40);                                // the boss's dialogue: no bullets about
@@ -184,7 +184,7 @@ public class StageTests
     }
 
     [Fact]
-    public void Job11_XDoesNotBombBelow8Sp()
+    public void XDoesNotBombBelow8Sp()
     {
         var game = Stage();
         Play.Press(B, 40);

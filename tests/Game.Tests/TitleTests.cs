@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// Title jobs 1..6 (jobs.md; job 7 is in StageTests). Keys are read from tick 120; a screen change takes 60 ticks.
+// The title scene; its badge screen's Z is in StageTests. Keys are read from tick 120; a screen change takes 60 ticks.
 public class TitleTests
 {
     const int Change = 70;
