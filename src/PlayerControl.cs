@@ -446,13 +446,13 @@ public class PlayerControl : MonoBehaviour
                     ctplayerbullet_script.transform.position = pos + new Vector2(0.0f, -0.9f);
                     ctplayerbullet_script.sendtype(12);
                     // Spread of ±2.5 degrees, passed in radians: about ±0.0436.
-                    ctplayerbullet_script.sendang(-2.5f/180*3.1415926535f);
+                    ctplayerbullet_script.sendang(-2.5f/180*Mathf.PI);
 
                     ctplayerbullet = SpawnPlayerBullet(playerbullet1);
                     ctplayerbullet_script = ctplayerbullet.GetComponent<player_bul>();
                     ctplayerbullet_script.transform.position = pos + new Vector2(0.0f, -0.9f);
                     ctplayerbullet_script.sendtype(12);
-                    ctplayerbullet_script.sendang(+2.5f / 180 * 3.1415926535f);
+                    ctplayerbullet_script.sendang(+2.5f / 180 * Mathf.PI);
                 }
             }
 

@@ -72,7 +72,7 @@ public class bulletspawn : MonoBehaviour
                 ctbullet=SpawnObject(8);
                 sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null){
-                    sr.sendvelocity(2,i*2*3.1415926535f/30d,0,0,0,0);
+                    sr.sendvelocity(2,i*2*Mathf.PI/30d,0,0,0,0);
                 }
             }
         }
@@ -89,7 +89,7 @@ public class bulletspawn : MonoBehaviour
             sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null){
                     float ang=BulletSniper(sr.transform.position);
-                    sr.sendvelocity(4,ang+(i-1)*3.1415926535f/8,0,0,0,0);
+                    sr.sendvelocity(4,ang+(i-1)*Mathf.PI/8,0,0,0,0);
                 }
             }
         }
@@ -101,7 +101,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(8);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(2,script.rdframeint+i*2*3.1415926535f/25d,0,0,0,0);
+                        sr.sendvelocity(2,script.rdframeint+i*2*Mathf.PI/25d,0,0,0,0);
                     }
                 }
             }
@@ -110,7 +110,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(42);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(2,script.rdframeint+i*2*3.1415926535f/25d,0,0,0,0);
+                        sr.sendvelocity(2,script.rdframeint+i*2*Mathf.PI/25d,0,0,0,0);
                     }
                 }
             }
@@ -134,7 +134,7 @@ public class bulletspawn : MonoBehaviour
                         // Three identical-timing lines of 20 bullets with zero initial speed and
                         // acceleration rising in 0.02 steps by i%10. The lines differ only in
                         // direction and in the ±0.5 x-offset from the spawner.
-                        sr.sendvelocity(0,(i>=10?1:-1)*3.1415926535f/2,(i%10*0.02f+0.02f),0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:-1)*Mathf.PI/2,(i%10*0.02f+0.02f),0,0,0);
                         sr.sendinittype(1);
                     }
                 }
@@ -144,7 +144,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>=10?1:0)*3.1415926535f,(i%10)*0.02f+0.02f,0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:0)*Mathf.PI,(i%10)*0.02f+0.02f,0,0,0);
                         sr.sendposition(transform.position,0.5f,0);
                         sr.sendinittype(1);
                     }
@@ -155,7 +155,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>=10?1:0)*3.1415926535f,(i%10)*0.02f+0.02f,0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:0)*Mathf.PI,(i%10)*0.02f+0.02f,0,0,0);
                         sr.sendposition(transform.position,-0.5f,0);
                         sr.sendinittype(1);
                     }
@@ -174,7 +174,7 @@ public class bulletspawn : MonoBehaviour
             sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null){
                     float ang=BulletSniper(sr.transform.position);
-                    sr.sendvelocity(4,ang+(i-1)*3.1415926535f/8,0,0,0,0);
+                    sr.sendvelocity(4,ang+(i-1)*Mathf.PI/8,0,0,0,0);
                 }
             }
         }
@@ -193,7 +193,7 @@ public class bulletspawn : MonoBehaviour
                         // Multiplication binds before %, so the 2π/40·offset product is reduced
                         // mod 20, not the offset. At offset 100 the product is about 15.7 and
                         // stays unchanged.
-                        sr.sendvelocity(4,j*3.1415926535f/60+i*2*3.1415926535f/4+3.1415926535f*2/40*(script.fcount-srfcount)%20,0,0,0,0);
+                        sr.sendvelocity(4,j*Mathf.PI/60+i*2*Mathf.PI/4+Mathf.PI*2/40*(script.fcount-srfcount)%20,0,0,0,0);
                     }
                 }
             }
@@ -208,7 +208,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(spritenumber);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(4,j*3.1415926535f/60+i*2*3.1415926535f/4-3.1415926535f*2/40*(script.fcount-srfcount)%20,0,0,0,0);
+                        sr.sendvelocity(4,j*Mathf.PI/60+i*2*Mathf.PI/4-Mathf.PI*2/40*(script.fcount-srfcount)%20,0,0,0,0);
                     }
                 }
             }
@@ -233,7 +233,7 @@ public class bulletspawn : MonoBehaviour
                         if(sr!=null){
                             float ang=BulletSniper(sr.transform.position);
                             sr.sendvelocity(sp,ang,0,0,0,0);
-                            sr.sendposition(pos,0.4f*Mathf.Cos((float)(i*2*3.1415926535f/10d)),0.4f*Mathf.Sin((float)(i*2*3.1415926535f/10d)));
+                            sr.sendposition(pos,0.4f*Mathf.Cos((float)(i*2*Mathf.PI/10d)),0.4f*Mathf.Sin((float)(i*2*Mathf.PI/10d)));
                         }
                     }
                 }
@@ -243,7 +243,7 @@ public class bulletspawn : MonoBehaviour
         if(number==8 && (script.fcount-srfcount == 50 )){
             for(int i=0;i<4;i++){
                 for(int j=0;j<4;j++){
-                    float ang=3.1415926535f+(i-1.5f)*3.1415926535f/6;
+                    float ang=Mathf.PI+(i-1.5f)*Mathf.PI/6;
                     float acc=j*0.01f;
                     ctbullet=SpawnObject(8);
                     sr=ctbullet.GetComponent<bullet>();
@@ -260,7 +260,7 @@ public class bulletspawn : MonoBehaviour
                 ctbullet=SpawnObject(9);
                 sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null){
-                    sr.sendvelocity(2f,i/5f*3.1415926535f,0,0,0,0);
+                    sr.sendvelocity(2f,i/5f*Mathf.PI,0,0,0,0);
                 }
             }
         }
@@ -277,7 +277,7 @@ public class bulletspawn : MonoBehaviour
             sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null){
                     float ang=BulletSniper(sr.transform.position);
-                    sr.sendvelocity(2.5f,ang+(i-1)*3.1415926535f/5,0,0,0,0);
+                    sr.sendvelocity(2.5f,ang+(i-1)*Mathf.PI/5,0,0,0,0);
                 }
             }
         }
@@ -288,7 +288,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(8);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(2,script.rdframeint+i*2*3.1415926535f/25d,0,0,0,0);
+                        sr.sendvelocity(2,script.rdframeint+i*2*Mathf.PI/25d,0,0,0,0);
                     }
                 }
             }
@@ -297,7 +297,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(42);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(2,script.rdframeint+i*2*3.1415926535f/25d,0,0,0,0);
+                        sr.sendvelocity(2,script.rdframeint+i*2*Mathf.PI/25d,0,0,0,0);
                     }
                 }
             }
@@ -319,7 +319,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>=10?1:-1)*3.1415926535f/2,(i%10*0.01f+0.01f),0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:-1)*Mathf.PI/2,(i%10*0.01f+0.01f),0,0,0);
                         sr.sendinittype(1);
                     }
                 }
@@ -329,7 +329,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>=10?1:0)*3.1415926535f,(i%10)*0.01f+0.01f,0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:0)*Mathf.PI,(i%10)*0.01f+0.01f,0,0,0);
                         sr.sendposition(transform.position,0.5f,0);
                         sr.sendinittype(1);
                     }
@@ -340,7 +340,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(33);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0,(i>=10?1:0)*3.1415926535f,(i%10)*0.01f+0.01f,0,0,0);
+                        sr.sendvelocity(0,(i>=10?1:0)*Mathf.PI,(i%10)*0.01f+0.01f,0,0,0);
                         sr.sendposition(transform.position,-0.5f,0);
                         sr.sendinittype(1);
                     }
@@ -360,7 +360,7 @@ public class bulletspawn : MonoBehaviour
             sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null){
                     float ang=BulletSniper(sr.transform.position);
-                    sr.sendvelocity(3,ang+(i-1)*3.1415926535f/4,0,0,0,0);
+                    sr.sendvelocity(3,ang+(i-1)*Mathf.PI/4,0,0,0,0);
                 }
             }
         }
@@ -375,7 +375,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(spritenumber);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(3,j*3.1415926535f/60+i*2*3.1415926535f/4+3.1415926535f*2/80*(script.fcount-srfcount)%20,0,0,0,0);
+                        sr.sendvelocity(3,j*Mathf.PI/60+i*2*Mathf.PI/4+Mathf.PI*2/80*(script.fcount-srfcount)%20,0,0,0,0);
                     }
                 }
             }
@@ -390,7 +390,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(spritenumber);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(3,j*3.1415926535f/60+i*2*3.1415926535f/4-3.1415926535f*2/80*(script.fcount-srfcount)%20,0,0,0,0);
+                        sr.sendvelocity(3,j*Mathf.PI/60+i*2*Mathf.PI/4-Mathf.PI*2/80*(script.fcount-srfcount)%20,0,0,0,0);
                     }
                 }
             }
@@ -412,7 +412,7 @@ public class bulletspawn : MonoBehaviour
                         if(sr!=null){
                             float ang=BulletSniper(sr.transform.position);
                             sr.sendvelocity(sp,ang,0,0,0,0);
-                            sr.sendposition(pos,0.4f*Mathf.Cos((float)(i*2*3.1415926535f/10d)),0.4f*Mathf.Sin((float)(i*2*3.1415926535f/10d)));
+                            sr.sendposition(pos,0.4f*Mathf.Cos((float)(i*2*Mathf.PI/10d)),0.4f*Mathf.Sin((float)(i*2*Mathf.PI/10d)));
                         }
                     }
                 }
@@ -421,7 +421,7 @@ public class bulletspawn : MonoBehaviour
         if(number==18 && (script.fcount-srfcount == 80 )){
             for(int i=0;i<4;i++){
                 for(int j=0;j<4;j++){
-                    float ang=3.1415926535f+(i-1.5f)*3.1415926535f/6;
+                    float ang=Mathf.PI+(i-1.5f)*Mathf.PI/6;
                     float acc=j*0.008f;
                     ctbullet=SpawnObject(8);
                     sr=ctbullet.GetComponent<bullet>();
@@ -438,7 +438,7 @@ public class bulletspawn : MonoBehaviour
                 ctbullet=SpawnObject(9);
                 sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null){
-                    sr.sendvelocity(1.5f,i/5f*3.1415926535f,0,0,0,0);
+                    sr.sendvelocity(1.5f,i/5f*Mathf.PI,0,0,0,0);
                 }
             }
         }
@@ -451,7 +451,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/45d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/45d,0.03f,0,0,0);
                     }
                 }
             }
@@ -460,7 +460,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/45d,0.07f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/45d,0.07f,0,0,0);
                     }
                 }
             }
@@ -469,7 +469,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/45d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/45d,0.03f,0,0,0);
                     }
                 }
             }
@@ -478,7 +478,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/45d,0.07f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/45d,0.07f,0,0,0);
                     }
                 }
             }
@@ -487,7 +487,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/45d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/45d,0.03f,0,0,0);
                     }
                 }
             }
@@ -496,7 +496,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/45d,0.07f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/45d,0.07f,0,0,0);
                     }
                 }
             }
@@ -507,7 +507,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(28);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(10,script.rdframeint+i*2*3.1415926535f/45d,0,0,1,0);
+                        sr.sendvelocity(10,script.rdframeint+i*2*Mathf.PI/45d,0,0,1,0);
                     }
                 }
             }
@@ -520,7 +520,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(65);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(6,i*2*3.1415926535f/15d,-0.01f,0,0,0);
+                        sr.sendvelocity(6,i*2*Mathf.PI/15d,-0.01f,0,0,0);
                     }
                 }
             }
@@ -529,7 +529,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(65);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(6,i*2*3.1415926535f/15d,-0.01f,0,0,0);
+                        sr.sendvelocity(6,i*2*Mathf.PI/15d,-0.01f,0,0,0);
                     }
                 }
             }
@@ -546,7 +546,7 @@ public class bulletspawn : MonoBehaviour
                     }
                     // Arms are spaced 14π/36 = 70° apart, starting from -3π/4 (0.75π =
                     // 2.3561944875).
-                    float anga=-2.3561944875f-((ang==17)?0:1)*3.1415926535f/4+j*3.1415926535f*(14f/36);
+                    float anga=-2.3561944875f-((ang==17)?0:1)*Mathf.PI/4+j*Mathf.PI*(14f/36);
                     // Offsets up to 100 lay 2 bullets per arm per step, later offsets 4,
                     // alternating sprites 17 and 18.
                     for(int i=0;i<((script.fcount-srfcount)%300 <= 100?2:4);i++ ){
@@ -570,7 +570,7 @@ public class bulletspawn : MonoBehaviour
                 // Removing that loop would leave fre at 0 and send mode 1.
                 if((script.fcount-srfcount)%300 <= 100 ){
                     for(int j=1;j<=5;j++){
-                        float anga=-3.1415926535f+j*3.1415926535f*(14f/36);
+                        float anga=-Mathf.PI+j*Mathf.PI*(14f/36);
                         for(int i=0;i<4;i++ ){
                             ctbullet=SpawnObject(17+i%2);
                             sr=ctbullet.GetComponent<bullet>();
@@ -594,7 +594,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(51);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(2,script.rdframeint+i*2*3.1415926535f/20d,0f,0,0,0);
+                        sr.sendvelocity(2,script.rdframeint+i*2*Mathf.PI/20d,0f,0,0,0);
                     }
                 }
             }
@@ -605,12 +605,12 @@ public class bulletspawn : MonoBehaviour
             int now=script.fcount-srfcount;
             if(now>=30){
                 if(now%300>=30 && now%300 <= 240 && now%5 ==0){
-                float angg=3.1415926535f*Mathf.Sin(now%180/50f);
+                float angg=Mathf.PI*Mathf.Sin(now%180/50f);
                     for(int j=0;j<10;j++){
                         ctbullet=SpawnObject(9);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(4,angg+j*3.1415926535f/5,0,0,6,0);
+                            sr.sendvelocity(4,angg+j*Mathf.PI/5,0,0,6,0);
                             // The lead bullet's position is captured before ctbullet is
                             // reassigned, so the three companions form around it.
                             Vector2 pos=ctbullet.transform.position;
@@ -619,8 +619,8 @@ public class bulletspawn : MonoBehaviour
                                 sr=ctbullet.GetComponent<bullet>();
                                 // Companions sit 120° apart (π/1.5) at radius 0.2. Mode 7 receives
                                 // the companion index i.
-                                sr.sendvelocity(4,angg+j*3.1415926535f/5,0,0,7,i);
-                                sr.sendposition(pos,0.2f*Mathf.Sin(i*3.1415926535f/1.5f),0.2f*Mathf.Cos(i*3.1415926535f/1.5f));
+                                sr.sendvelocity(4,angg+j*Mathf.PI/5,0,0,7,i);
+                                sr.sendposition(pos,0.2f*Mathf.Sin(i*Mathf.PI/1.5f),0.2f*Mathf.Cos(i*Mathf.PI/1.5f));
                                 sr.sendinittype(1);
                             }
                         }
@@ -724,7 +724,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(46);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/15d,0.01f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/15d,0.01f,0,0,0);
                     }
                 }
             }
@@ -737,7 +737,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(70);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        float ang=script.rdframeint+i/7.5f*3.1415926535f;
+                        float ang=script.rdframeint+i/7.5f*Mathf.PI;
                         sr.sendvelocity(3,ang,0.1f,0,0,0);
                         sr.sendposition(sr.transform.position,0.7f*Mathf.Sin(ang),0.7f*Mathf.Cos(ang));
                         sr.sendinittype(2);
@@ -752,12 +752,12 @@ public class bulletspawn : MonoBehaviour
             int now=script.fcount-srfcount;
             if(now>=0){
                 if(now%420 >= 0 && now%420 <= 360 && now%20 ==0){
-                float angg=-3.1415926535f*Mathf.Sin(now%180/50f);
+                float angg=-Mathf.PI*Mathf.Sin(now%180/50f);
                     for(int i=0;i<20;i++ ){
                         ctbullet=SpawnObject(52);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(2,angg+i*3.1415926535f/10,0,0,9,0);
+                            sr.sendvelocity(2,angg+i*Mathf.PI/10,0,0,9,0);
                         }
                     }
                 }
@@ -772,7 +772,7 @@ public class bulletspawn : MonoBehaviour
                             // The direction is ±π/2 plus a random tilt of up to ±π/6 (or ±π/12 for
                             // the five-bullet row). Left-bound bullets head +π/2, right-bound ones
                             // -π/2.
-                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*3.1415926535f/3+3.1415926535f/2,0,0,0,0);
+                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/3+Mathf.PI/2,0,0,0,0);
                             sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*distx/3);
                             // These bullets are flagged to survive off screen, since they start on
                             // the bounds.
@@ -783,7 +783,7 @@ public class bulletspawn : MonoBehaviour
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*3.1415926535f/6+3.1415926535f/2,0,0,0,0);
+                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/6+Mathf.PI/2,0,0,0,0);
                             sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*distx/12);
                             sr.sendscreensurvive(true);
                         }
@@ -794,7 +794,7 @@ public class bulletspawn : MonoBehaviour
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*3.1415926535f/3-3.1415926535f/2,0,0,0,0);
+                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/3-Mathf.PI/2,0,0,0,0);
                             sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,i*distx/3);
                             sr.sendscreensurvive(true);
                         }
@@ -803,7 +803,7 @@ public class bulletspawn : MonoBehaviour
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*3.1415926535f/6-3.1415926535f/2,0,0,0,0);
+                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/6-Mathf.PI/2,0,0,0,0);
                             // The right side's five bullets start half of distx in and step
                             // distx/10, covering a different band than the left side.
                             sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,distx/2+i*distx/10);
@@ -849,7 +849,7 @@ public class bulletspawn : MonoBehaviour
             }
             if(tmp2%tmp==50){
                 bossobjectinfo.acc=0.2f;
-                bossobjectinfo.ang=3.1415926535f;
+                bossobjectinfo.ang=Mathf.PI;
             }
             if(tmp2%tmp==130){
                 int rdnow=script.rdframeintget()%3;
@@ -866,13 +866,13 @@ public class bulletspawn : MonoBehaviour
                     bossobjectinfo.setbossposition(GameObject.Find("ES_Point15").transform.position);
                 }
                 bossobjectinfo.acc=-0.4f;
-                bossobjectinfo.ang=3.1415926535f;
+                bossobjectinfo.ang=Mathf.PI;
             }
             if(tmp2%tmp==175){
                 bossobjectinfo.bossanistate=0;
                 bossobjectinfo.rate=0;
                 bossobjectinfo.acc=0;
-                bossobjectinfo.ang=3.1415926535f;
+                bossobjectinfo.ang=Mathf.PI;
             }
             if(tmp2%tmp>=30 &&tmp2%tmp <=175 && tmp2%6==0){
                 for(int i=0;i<=15;i++ ){
@@ -901,7 +901,7 @@ public class bulletspawn : MonoBehaviour
                     if(sr!=null ){
                         // The direction is ±π/2 from the (r%2-0.5)·π term, plus a jitter of
                         // (r%10-5)·π/50, i.e. -π/10..+4π/50.
-                        sr.sendvelocity(0.5f+0.1f*script.rdframeintget()%3,(script.rdframeintget()%10-5)*3.1415926535f/50+(script.rdframeintget()%2-0.5f)*3.1415926535f,0,0,0,0);
+                        sr.sendvelocity(0.5f+0.1f*script.rdframeintget()%3,(script.rdframeintget()%10-5)*Mathf.PI/50+(script.rdframeintget()%2-0.5f)*Mathf.PI,0,0,0,0);
                     }
                 }
             }
@@ -913,7 +913,7 @@ public class bulletspawn : MonoBehaviour
                 float os=(script.fcount-srfcount)%60-19;
                 for(int j=0;j<4;j++){
                     // Four fan arms at (1.5-j)·π/3, i.e. ±π/2 and ±π/6 around the stored aim.
-                    float ff=(1.5f-j)*3.1415926535f/3;
+                    float ff=(1.5f-j)*Mathf.PI/3;
                     for(int i=0;i<4;i++ ){
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
@@ -966,7 +966,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(80);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(5,script.rdframeint/2f+i*3.1415926535f/18d,0,0,0,0);
+                        sr.sendvelocity(5,script.rdframeint/2f+i*Mathf.PI/18d,0,0,0,0);
                         sr.sendisrotatetarget(false,10);
                         sr.sendscale(0.8f);
                         sr.positionnoise(true,true,false,1);
@@ -976,7 +976,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(80);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(5,-script.rdframeint/2f-i*3.1415926535f/18d,0,0,0,0);
+                        sr.sendvelocity(5,-script.rdframeint/2f-i*Mathf.PI/18d,0,0,0,0);
                         sr.sendisrotatetarget(false,10);
                         sr.sendscale(0.8f);
                         sr.positionnoise(true,true,false,1);
@@ -991,7 +991,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/35d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/35d,0.03f,0,0,0);
                     }
                 }
             }
@@ -1000,7 +1000,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/35d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/35d,0.03f,0,0,0);
                     }
                 }
             }
@@ -1009,7 +1009,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/35d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/35d,0.03f,0,0,0);
                     }
                 }
             }
@@ -1018,7 +1018,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/35d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/35d,0.03f,0,0,0);
                     }
                 }
             }
@@ -1027,7 +1027,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/35d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/35d,0.03f,0,0,0);
                     }
                 }
             }
@@ -1036,7 +1036,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(9);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/35d,0.03f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/35d,0.03f,0,0,0);
                     }
                 }
             }
@@ -1045,7 +1045,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(28);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(6,script.rdframeint+i*2*3.1415926535f/45d,0,0,11,0);
+                        sr.sendvelocity(6,script.rdframeint+i*2*Mathf.PI/45d,0,0,11,0);
                     }
                 }
             }
@@ -1058,7 +1058,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(65);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(6,i*2*3.1415926535f/15d,-0.01f,0,0,0);
+                        sr.sendvelocity(6,i*2*Mathf.PI/15d,-0.01f,0,0,0);
                     }
                 }
             }
@@ -1071,7 +1071,7 @@ public class bulletspawn : MonoBehaviour
                     }else{
                         fre=14;
                     }
-                    float anga=-2.3561944875f-((ang==17)?0:1)*3.1415926535f/4+j*3.1415926535f*(14f/36);
+                    float anga=-2.3561944875f-((ang==17)?0:1)*Mathf.PI/4+j*Mathf.PI*(14f/36);
                     for(int i=0;i<((script.fcount-srfcount)%300 <= 100?1:2);i++ ){
                         ctbullet=SpawnObject(17+i%2);
                         sr=ctbullet.GetComponent<bullet>();
@@ -1087,7 +1087,7 @@ public class bulletspawn : MonoBehaviour
                 }
                 if((script.fcount-srfcount)%300 <= 100 ){
                     for(int j=1;j<=5;j++){
-                        float anga=-3.1415926535f+j*3.1415926535f*(14f/36);
+                        float anga=-Mathf.PI+j*Mathf.PI*(14f/36);
                         for(int i=0;i<3;i++ ){
                             ctbullet=SpawnObject(17+i%2);
                             sr=ctbullet.GetComponent<bullet>();
@@ -1108,7 +1108,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(51);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(2,script.rdframeint+i*2*3.1415926535f/20d,0f,0,0,0);
+                        sr.sendvelocity(2,script.rdframeint+i*2*Mathf.PI/20d,0f,0,0,0);
                     }
                 }
             }
@@ -1118,18 +1118,18 @@ public class bulletspawn : MonoBehaviour
             int now=script.fcount-srfcount;
             if(now>=30){
                 if(now%300>=30 && now%300 <= 240 && now%8 ==0){
-                float angg=3.1415926535f*Mathf.Sin(now%180/50f);
+                float angg=Mathf.PI*Mathf.Sin(now%180/50f);
                     for(int j=0;j<10;j++){
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(3,angg+j*3.1415926535f/5,0,0,16,0);
+                            sr.sendvelocity(3,angg+j*Mathf.PI/5,0,0,16,0);
                             Vector2 pos=ctbullet.transform.position;
                             for(int i=0;i<3;i++ ){
                                 ctbullet=SpawnObject(43);
                                 sr=ctbullet.GetComponent<bullet>();
-                                sr.sendvelocity(3,angg+j*3.1415926535f/5,0,0,17,i);
-                                sr.sendposition(pos,0.2f*Mathf.Sin(i*3.1415926535f/1.5f),0.2f*Mathf.Cos(i*3.1415926535f/1.5f));
+                                sr.sendvelocity(3,angg+j*Mathf.PI/5,0,0,17,i);
+                                sr.sendposition(pos,0.2f*Mathf.Sin(i*Mathf.PI/1.5f),0.2f*Mathf.Cos(i*Mathf.PI/1.5f));
                                 sr.sendinittype(1);
                             }
                         }
@@ -1209,7 +1209,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(46);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(1,script.rdframeint+i*2*3.1415926535f/15d,0.01f,0,0,0);
+                        sr.sendvelocity(1,script.rdframeint+i*2*Mathf.PI/15d,0.01f,0,0,0);
                     }
                 }
             }
@@ -1221,7 +1221,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(70);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        float ang=script.rdframeint+i/3f*3.1415926535f;
+                        float ang=script.rdframeint+i/3f*Mathf.PI;
                         sr.sendvelocity(3,ang,0.1f,0,0,0);
                         sr.sendposition(sr.transform.position,0.7f*Mathf.Sin(ang),0.7f*Mathf.Cos(ang));
                         sr.sendinittype(2);
@@ -1234,12 +1234,12 @@ public class bulletspawn : MonoBehaviour
             int now=script.fcount-srfcount;
             if(now>=0){
                 if(now%420 >= 0 && now%420 <= 360 && now%40 ==0){
-                float angg=-3.1415926535f*Mathf.Sin(now%180/50f);
+                float angg=-Mathf.PI*Mathf.Sin(now%180/50f);
                     for(int i=0;i<20;i++ ){
                         ctbullet=SpawnObject(52);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(2,angg+i*3.1415926535f/10,0,0,19,0);
+                            sr.sendvelocity(2,angg+i*Mathf.PI/10,0,0,19,0);
                         }
                     }
                 }
@@ -1249,7 +1249,7 @@ public class bulletspawn : MonoBehaviour
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*3.1415926535f/3+3.1415926535f/2,0,0,0,0);
+                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/3+Mathf.PI/2,0,0,0,0);
                             sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*distx/3);
                             sr.sendscreensurvive(true);
                         }
@@ -1258,7 +1258,7 @@ public class bulletspawn : MonoBehaviour
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*3.1415926535f/6+3.1415926535f/2,0,0,0,0);
+                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/6+Mathf.PI/2,0,0,0,0);
                             sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*distx/12);
                             sr.sendscreensurvive(true);
                         }
@@ -1269,7 +1269,7 @@ public class bulletspawn : MonoBehaviour
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*3.1415926535f/3-3.1415926535f/2,0,0,0,0);
+                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/3-Mathf.PI/2,0,0,0,0);
                             sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,i*distx/3);
                             sr.sendscreensurvive(true);
                         }
@@ -1278,7 +1278,7 @@ public class bulletspawn : MonoBehaviour
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
-                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*3.1415926535f/6-3.1415926535f/2,0,0,0,0);
+                            sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/6-Mathf.PI/2,0,0,0,0);
                             sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,distx/2+i*distx/10);
                             sr.sendscreensurvive(true);
                         }
@@ -1318,7 +1318,7 @@ public class bulletspawn : MonoBehaviour
             }
             if(tmp2%tmp==50){
                 bossobjectinfo.acc=0.2f;
-                bossobjectinfo.ang=3.1415926535f;
+                bossobjectinfo.ang=Mathf.PI;
             }
             if(tmp2%tmp==130){
                 int rdnow=script.rdframeintget()%3;
@@ -1333,13 +1333,13 @@ public class bulletspawn : MonoBehaviour
                     bossobjectinfo.setbossposition(GameObject.Find("ES_Point15").transform.position);
                 }
                 bossobjectinfo.acc=-0.4f;
-                bossobjectinfo.ang=3.1415926535f;
+                bossobjectinfo.ang=Mathf.PI;
             }
             if(tmp2%tmp==175){
                 bossobjectinfo.bossanistate=0;
                 bossobjectinfo.rate=0;
                 bossobjectinfo.acc=0;
-                bossobjectinfo.ang=3.1415926535f;
+                bossobjectinfo.ang=Mathf.PI;
             }
             if(tmp2%tmp>=30 &&tmp2%tmp <=175 && tmp2%15==0){
                 for(int i=0;i<=15;i++ ){
@@ -1363,7 +1363,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(dm);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
-                        sr.sendvelocity(0.4f+0.1f*script.rdframeintget()%3,(script.rdframeintget()%10-5)*3.1415926535f/50+(script.rdframeintget()%2-0.5f)*3.1415926535f,0,0,0,0);
+                        sr.sendvelocity(0.4f+0.1f*script.rdframeintget()%3,(script.rdframeintget()%10-5)*Mathf.PI/50+(script.rdframeintget()%2-0.5f)*Mathf.PI,0,0,0,0);
                     }
                 }
             }
@@ -1374,7 +1374,7 @@ public class bulletspawn : MonoBehaviour
             if((script.fcount-srfcount)%60 >=20 && ((script.fcount-srfcount)%60 <= 27) && ((script.fcount-srfcount)%3 !=0)){
                 float os=(script.fcount-srfcount)%60-19;
                 for(int j=0;j<4;j++){
-                    float ff=(1.5f-j)*3.1415926535f/3;
+                    float ff=(1.5f-j)*Mathf.PI/3;
                     for(int i=0;i<4;i++ ){
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
@@ -1418,7 +1418,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(80);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(3,script.rdframeint/2f+i*3.1415926535f/18d,0,0,0,0);
+                        sr.sendvelocity(3,script.rdframeint/2f+i*Mathf.PI/18d,0,0,0,0);
                         sr.sendisrotatetarget(false,10);
                         sr.sendscale(0.8f);
                     }
@@ -1427,7 +1427,7 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(80);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        sr.sendvelocity(3,-script.rdframeint/2f-i*3.1415926535f/18d,0,0,0,0);
+                        sr.sendvelocity(3,-script.rdframeint/2f-i*Mathf.PI/18d,0,0,0,0);
                         sr.sendisrotatetarget(false,10);
                         sr.sendscale(0.8f);
                     }
@@ -1498,13 +1498,13 @@ public class bulletspawn : MonoBehaviour
                 sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null ){
                     sr.sendvelocity(0,0,0,0,8,0);
-                    sr.sendposition(point,0.375f-0.375f*Mathf.Sin(3.1415926535f*fcountnow/30),-0.5f-fcountnow/30f);
+                    sr.sendposition(point,0.375f-0.375f*Mathf.Sin(Mathf.PI*fcountnow/30),-0.5f-fcountnow/30f);
                 }
                 ctbullet=SpawnObject(70);
                 sr=ctbullet.GetComponent<bullet>();
                 if(sr!=null ){
                     sr.sendvelocity(0,0,0,0,8,0);
-                    sr.sendposition(point,0.375f+0.375f*Mathf.Sin(3.1415926535f*fcountnow/30),-0.5f-fcountnow/30f);
+                    sr.sendposition(point,0.375f+0.375f*Mathf.Sin(Mathf.PI*fcountnow/30),-0.5f-fcountnow/30f);
                 }
             }
             // From f=15 the diagonal runs from x = 0.75 at y = -1 down to x = 0 at y = -2 by f=30.
@@ -1781,7 +1781,7 @@ public class bulletspawn : MonoBehaviour
                     if(sr!=null ){
                         sr.sendvelocity(0,0,0,0,8,0);
                         float a=-0.75f*fcountnow/15;
-                        sr.sendposition(point,0.75f-0.375f*(fcountnow-8)/22,-0.875f+-1.25f*Mathf.Cos(-3.1415926535f/2+3.1415926535f/2*(fcountnow-8)/22f));
+                        sr.sendposition(point,0.75f-0.375f*(fcountnow-8)/22,-0.875f+-1.25f*Mathf.Cos(-Mathf.PI/2+Mathf.PI/2*(fcountnow-8)/22f));
                     }   
             }
         }
@@ -1877,10 +1877,10 @@ public class bulletspawn : MonoBehaviour
         // The quadrant branches fold the 0..π/2 Atan magnitude into the full circle by sign of a
         // and b. Each branch tests a disjoint sign pair, so at most one of these three applies.
         if(a>0 && b<=0){
-            ang+=2*((float)(Mathf.PI/2-ang))+3.1415926535f;
+            ang+=2*((float)(Mathf.PI/2-ang))+Mathf.PI;
         }
         if(a>0 && b>0){
-            ang-=3.1415926535f;
+            ang-=Mathf.PI;
         }
         if(a<0 && b>0){
             ang+=2*((float)(Mathf.PI/2-ang));

@@ -663,7 +663,7 @@ public class player_bul : MonoBehaviour
         }
         if (ang1)
         {
-            this.ang += Mathf.Sin(rnd) * (float)power * 3.14159274f / 100f;
+            this.ang += Mathf.Sin(rnd) * (float)power * Mathf.PI / 100f;
         }
         base.transform.position = vector;
     }
@@ -687,11 +687,11 @@ public class player_bul : MonoBehaviour
         float angle = ((!(dx == 0f)) ? Mathf.Abs(Mathf.Atan(dx / dy)) : 0f);
         if (dx > 0f && dy <= 0f)
         {
-            angle += 2f * (1.5707963705062866f - angle) + 3.14159274f;
+            angle += 2f * (1.5707963705062866f - angle) + Mathf.PI;
         }
         if (dx > 0f && dy > 0f)
         {
-            angle -= 3.14159274f;
+            angle -= Mathf.PI;
         }
         if (dx < 0f && dy > 0f)
         {
@@ -699,7 +699,7 @@ public class player_bul : MonoBehaviour
         }
         if (dx == 0f && dy >= 0f)
         {
-            angle = 3.14159274f;
+            angle = Mathf.PI;
         }
         if (dx == 0f && dy < 0f)
         {
