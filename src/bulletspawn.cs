@@ -10,7 +10,7 @@ public class bulletspawn : MonoBehaviour
     private GameLoadingControl script;
     public GameObject entsys;
     private bulletpoolControl bulletpoolControl;
-    private int[] tag=new int[100];
+    private int[] tagint=new int[100];
     private float[] tagfloat=new float[100];
     public int number;
     public int srfcount;
@@ -18,8 +18,8 @@ public class bulletspawn : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        foreach(int a in tag){
-            tag[a]=0;
+        foreach(int a in tagint){
+            tagint[a]=0;
         }
         entsys=GameObject.Find("EventSystem");
         bossobjectinfo=GameObject.Find("BossObject").GetComponent<bossObjectinfo>();
@@ -248,7 +248,6 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(8);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        float ang2=BulletSniper(sr.transform.position);
                         sr.sendvelocity(2,ang,acc,0,0,0);
                     }
                 }
@@ -426,7 +425,6 @@ public class bulletspawn : MonoBehaviour
                     ctbullet=SpawnObject(8);
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null){
-                        float ang2=BulletSniper(sr.transform.position);
                         sr.sendvelocity(2,ang,acc,0,0,0);
                     }
                 }
@@ -534,26 +532,26 @@ public class bulletspawn : MonoBehaviour
                 }
             }
             if((script.fcount-srfcount)%300>=80 &&(script.fcount-srfcount)%300 <= 140  && (script.fcount-srfcount)%4 ==0){
-                // ang only alternates between 16 and 17 every 300 frames. 17 selects the unrotated
-                // star with mode 2, 16 rotates it by -π/4 and uses mode 4.
-                int ang=(script.fcount-srfcount)%600>=300?16:17;
-                    int fre=0;
+                // startype only alternates between 16 and 17 every 300 frames. 17 selects the
+                // unrotated star with mode 2, 16 rotates it by -π/4 and uses mode 4.
+                int startype=(script.fcount-srfcount)%600>=300?16:17;
+                    int mode=0;
                 for(int j=1;j<=5;j++){
-                    if(ang==17){
-                        fre=2;
+                    if(startype==17){
+                        mode=2;
                     }else{
-                        fre=4;
+                        mode=4;
                     }
                     // Arms are spaced 14π/36 = 70° apart, starting from -3π/4 (0.75π =
                     // 2.3561944875).
-                    float anga=-2.3561944875f-((ang==17)?0:1)*Mathf.PI/4+j*Mathf.PI*(14f/36);
+                    float anga=-2.3561944875f-((startype==17)?0:1)*Mathf.PI/4+j*Mathf.PI*(14f/36);
                     // Offsets up to 100 lay 2 bullets per arm per step, later offsets 4,
                     // alternating sprites 17 and 18.
                     for(int i=0;i<((script.fcount-srfcount)%300 <= 100?2:4);i++ ){
                         ctbullet=SpawnObject(17+i%2);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null ){
-                            sr.sendvelocity(0,anga,0,0,fre,(script.fcount-srfcount-80)%300);
+                            sr.sendvelocity(0,anga,0,0,mode,(script.fcount-srfcount-80)%300);
                             // Distance grows linearly from 0 at offset 80 to 8 at offset 140. x
                             // uses sin and y uses cos, matching the angle convention of
                             // sendposition here.
@@ -566,8 +564,8 @@ public class bulletspawn : MonoBehaviour
                         }
                     }
                 }
-                // This second star reads fre as left by the loop above, so it must stay after it.
-                // Removing that loop would leave fre at 0 and send mode 1.
+                // This second star reads mode as left by the loop above, so it must stay after it.
+                // Removing that loop would leave mode at 0 and send mode 1.
                 if((script.fcount-srfcount)%300 <= 100 ){
                     for(int j=1;j<=5;j++){
                         float anga=-Mathf.PI+j*Mathf.PI*(14f/36);
@@ -577,7 +575,7 @@ public class bulletspawn : MonoBehaviour
                             if(sr!=null ){
                                 // This uses %200 rather than %300, so its timer argument differs
                                 // from the first star's.
-                                sr.sendvelocity(0,anga,0,0,fre+1,(script.fcount-srfcount-80)%200);
+                                sr.sendvelocity(0,anga,0,0,mode+1,(script.fcount-srfcount-80)%200);
                                 float dist=8*((script.fcount-srfcount)%300-80)/60f;
                                 sr.sendposition(transform.position,dist*Mathf.Sin(anga),dist*Mathf.Cos(anga));
                                 sr.positionnoise(true,true,true,8);
@@ -627,18 +625,18 @@ public class bulletspawn : MonoBehaviour
                     }
                 }
                 // Boss relocation on each 300-frame cycle. no is a spawn-point index in 8..10,
-                // rerolled until it differs from the last one kept in tag[0]. The while loop ends
-                // because three indices are possible. tag[0] == 0 means no move has happened yet.
+                // rerolled until it differs from the last one kept in tagint[0]. The while loop ends
+                // because three indices are possible. tagint[0] == 0 means no move has happened yet.
                 if(now%300 ==250){
                     bossobjectinfo.bossanistate=1;
                     int no=script.rdframeintget()%3+8;
-                    if(tag[0]!=0){
-                        while(no==tag[0]){
+                    if(tagint[0]!=0){
+                        while(no==tagint[0]){
                             no=script.rdframeintget()%3+8;
                         }
                         
                     }
-                    tag[0]=no;
+                    tagint[0]=no;
                     // enemyspawnpoint must hold at least 11 entries for index 10.
                     bossobjectinfo.movingboss(bossobjectinfo.enemyspawnpoint[no].transform.position,true,0.1f);
                 }
@@ -649,77 +647,77 @@ public class bulletspawn : MonoBehaviour
                 }
             }
         }
-        // Arithmetic puzzle, on a 360-frame cycle. tag[1] and tag[3] are operand digits, tag[2] is
-        // the operator glyph (10 plus, 11 minus), tag[4] is the answer and tag[5] a distractor.
+        // Arithmetic puzzle, on a 360-frame cycle. tagint[1] and tagint[3] are operand digits, tagint[2] is
+        // the operator glyph (10 plus, 11 minus), tagint[4] is the answer and tagint[5] a distractor.
         // All are handed to EnemySpawn at offset 10 and drawn during offsets 10..40.
         if(number==1003){
-            int tmp=script.fcount-srfcount;
-            int v=360;
-            if(tmp%v ==10){
+            int now=script.fcount-srfcount;
+            int cyc=360;
+            if(now%cyc ==10){
                 // Every second cycle uses a fixed set of values rather than a random one.
-                if(tmp%(v*2)>=(v)){
-                    tag[1]=1;
-                    tag[2]=10;
-                    tag[3]=1;
-                    tag[4]=9;
+                if(now%(cyc*2)>=(cyc)){
+                    tagint[1]=1;
+                    tagint[2]=10;
+                    tagint[3]=1;
+                    tagint[4]=9;
                 }else{
                     // Digits come from rdframeintget()%9+1, so they are always 1..9.
                     // rdframeintget()%2 picks the operator.
-                    tag[1]=script.rdframeintget()%9+1;
-                    tag[2]=script.rdframeintget()%2==1?10:11;
-                    tag[3]=script.rdframeintget()%9+1;
-                    if(tag[2]==10){
+                    tagint[1]=script.rdframeintget()%9+1;
+                    tagint[2]=script.rdframeintget()%2==1?10:11;
+                    tagint[3]=script.rdframeintget()%9+1;
+                    if(tagint[2]==10){
                         // For addition a 9 cannot take part in a sum below 10, so it is pulled
                         // down to 1 before the reroll loop.
-                        if(tag[1]==9){
-                            tag[1]=1;
+                        if(tagint[1]==9){
+                            tagint[1]=1;
                         }
                         // Rerolls until the sum is single-digit and the operands differ. Sums
                         // therefore land in 3..9, e.g. 4+5 = 9.
-                        while(tag[1]+tag[3]>=10 ||tag[1]==tag[3]){
-                            tag[1]=script.rdframeintget()%9+1;
-                            tag[3]=script.rdframeintget()%9+1;
+                        while(tagint[1]+tagint[3]>=10 ||tagint[1]==tagint[3]){
+                            tagint[1]=script.rdframeintget()%9+1;
+                            tagint[3]=script.rdframeintget()%9+1;
                         }
-                        tag[4]=tag[1]+tag[3];
+                        tagint[4]=tagint[1]+tagint[3];
                     }
-                    if(tag[2]==11){
+                    if(tagint[2]==11){
                         // For subtraction a leading 1 can only pair with itself, which the loop
                         // rejects, so it is raised to 9 first.
-                        if(tag[1]==1){
-                            tag[1]=9;
+                        if(tagint[1]==1){
+                            tagint[1]=9;
                         }
                         // Rerolls until the difference is non-negative and the operands differ, so
-                        // answers land in 1..8, e.g. 7-3 = 4. tag[4] is never 0 on either path.
-                        while(tag[1]-tag[3]<0 ||tag[1]==tag[3]){
-                            tag[1]=script.rdframeintget()%9+1;
-                            tag[3]=script.rdframeintget()%9+1;
+                        // answers land in 1..8, e.g. 7-3 = 4. tagint[4] is never 0 on either path.
+                        while(tagint[1]-tagint[3]<0 ||tagint[1]==tagint[3]){
+                            tagint[1]=script.rdframeintget()%9+1;
+                            tagint[3]=script.rdframeintget()%9+1;
                         }
-                        tag[4]=tag[1]-tag[3];
+                        tagint[4]=tagint[1]-tagint[3];
                     }
                 }
-                // The distractor is 0..9. Since tag[4] ≥ 1, the decrement on a clash gives at
+                // The distractor is 0..9. Since tagint[4] ≥ 1, the decrement on a clash gives at
                 // least 0.
-                tag[5]=script.rdframeintget()%10;
-                if(tag[5]==tag[4]){
-                    tag[5]-=1;
+                tagint[5]=script.rdframeintget()%10;
+                if(tagint[5]==tagint[4]){
+                    tagint[5]-=1;
                 }
                 // Answers 9 and 1 get fixed distractors 2 and 4. These overrides run after the
                 // clash check, so they replace it.
-                if(tag[4]==9){
-                    tag[5]=2;
+                if(tagint[4]==9){
+                    tagint[5]=2;
                 }
-                if(tag[4]==1){
-                    tag[5]=4;
+                if(tagint[4]==1){
+                    tagint[5]=4;
                 }
-                GameObject.Find("EnemySpawn").GetComponent<EnemySpawn>().spawn900(true,tag[4],tag[5]);
+                GameObject.Find("EnemySpawn").GetComponent<EnemySpawn>().spawn900(true,tagint[4],tagint[5]);
             }
             // Offsets 10..40 give spawnnumberdanmuku fcountnow 0..30. The three glyphs draw in
             // parallel at three named anchor points.
-            if(tmp%v<=40 && tmp%v>=10){
-            spawnnumberdanmuku(tmp,tag[1],GameObject.Find("ES_PointCirnoPNT1").transform.position);
-            spawnnumberdanmuku(tmp,tag[2],GameObject.Find("ES_PointCirnoPNT2").transform.position);
-            spawnnumberdanmuku(tmp,tag[3],GameObject.Find("ES_PointCirnoPNT3").transform.position);}
-            if(tmp%v ==50 || tmp%v ==70){
+            if(now%cyc<=40 && now%cyc>=10){
+            spawnnumberdanmuku(now,tagint[1],GameObject.Find("ES_PointCirnoPNT1").transform.position);
+            spawnnumberdanmuku(now,tagint[2],GameObject.Find("ES_PointCirnoPNT2").transform.position);
+            spawnnumberdanmuku(now,tagint[3],GameObject.Find("ES_PointCirnoPNT3").transform.position);}
+            if(now%cyc ==50 || now%cyc ==70){
                 for(int i=0;i<15;i++ ){
                     ctbullet=SpawnObject(46);
                     sr=ctbullet.GetComponent<bullet>();
@@ -761,9 +759,9 @@ public class bulletspawn : MonoBehaviour
                         }
                     }
                 }
-                // distx is the y-distance between the two bound markers, so spawn offsets below
+                // disty is the y-distance between the two bound markers, so spawn offsets below
                 // are spread along y.
-                float distx=GameObject.Find("Point_Leftbound").transform.position.y-GameObject.Find("Point_Rightbound").transform.position.y;
+                float disty=GameObject.Find("Point_Leftbound").transform.position.y-GameObject.Find("Point_Rightbound").transform.position.y;
                 if(now%420 >= 30 && now%420 <= 330 && now%50 ==0){
                     for(int i=0;i<3;i++ ){
                         ctbullet=SpawnObject(70);
@@ -773,7 +771,7 @@ public class bulletspawn : MonoBehaviour
                             // the five-bullet row). Left-bound bullets head +π/2, right-bound ones
                             // -π/2.
                             sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/3+Mathf.PI/2,0,0,0,0);
-                            sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*distx/3);
+                            sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*disty/3);
                             // These bullets are flagged to survive off screen, since they start on
                             // the bounds.
                             sr.sendscreensurvive(true);
@@ -784,7 +782,7 @@ public class bulletspawn : MonoBehaviour
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
                             sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/6+Mathf.PI/2,0,0,0,0);
-                            sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*distx/12);
+                            sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*disty/12);
                             sr.sendscreensurvive(true);
                         }
                     }
@@ -795,7 +793,7 @@ public class bulletspawn : MonoBehaviour
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
                             sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/3-Mathf.PI/2,0,0,0,0);
-                            sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,i*distx/3);
+                            sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,i*disty/3);
                             sr.sendscreensurvive(true);
                         }
                     }
@@ -804,9 +802,9 @@ public class bulletspawn : MonoBehaviour
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
                             sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/6-Mathf.PI/2,0,0,0,0);
-                            // The right side's five bullets start half of distx in and step
-                            // distx/10, covering a different band than the left side.
-                            sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,distx/2+i*distx/10);
+                            // The right side's five bullets start half of disty in and step
+                            // disty/10, covering a different band than the left side.
+                            sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,disty/2+i*disty/10);
                             sr.sendscreensurvive(true);
                         }
                     }
@@ -816,13 +814,13 @@ public class bulletspawn : MonoBehaviour
                 if(now%420 ==360){
                     bossobjectinfo.bossanistate=1;
                     int no=script.rdframeintget()%3+8;
-                    if(tag[0]!=0){
-                        while(no==tag[0]){
+                    if(tagint[0]!=0){
+                        while(no==tagint[0]){
                             no=script.rdframeintget()%3+8;
                         }
                         
                     }
-                    tag[0]=no;
+                    tagint[0]=no;
                     bossobjectinfo.movingboss(bossobjectinfo.enemyspawnpoint[no].transform.position,true,0.1f);
                 }
                 if(now%420 == 400){
@@ -835,27 +833,27 @@ public class bulletspawn : MonoBehaviour
         // teleported to one of ES_Point13–15 and braked. At 175 it stops. rate is reset at 10 and
         // 175.
         if(number==1006){
-            int tmp2=script.fcount-srfcount;
-            int tmp=300;
-            if(tmp2%tmp==10){
+            int now=script.fcount-srfcount;
+            int cyc=300;
+            if(now%cyc==10){
                 bossobjectinfo.bossanistate=1;
                 bossobjectinfo.rate=0;
                 bossobjectinfo.acc=0.1f;
                 bossobjectinfo.ang=0;
             }
-            if(tmp2%tmp==30){
+            if(now%cyc==30){
                 bossobjectinfo.acc=-0.1f;
                 bossobjectinfo.ang=0;
             }
-            if(tmp2%tmp==50){
+            if(now%cyc==50){
                 bossobjectinfo.acc=0.2f;
                 bossobjectinfo.ang=Mathf.PI;
             }
-            if(tmp2%tmp==130){
+            if(now%cyc==130){
                 int rdnow=script.rdframeintget()%3;
-                // The first cycle (tmp2 ≤ 300) always uses ES_Point13, so the opening teleport is
+                // The first cycle (now ≤ 300) always uses ES_Point13, so the opening teleport is
                 // fixed. Later cycles pick at random.
-                if(tmp2<=tmp)rdnow=0;
+                if(now<=cyc)rdnow=0;
                 if(rdnow==0){
                     bossobjectinfo.setbossposition(GameObject.Find("ES_Point13").transform.position);
                 }
@@ -868,13 +866,13 @@ public class bulletspawn : MonoBehaviour
                 bossobjectinfo.acc=-0.4f;
                 bossobjectinfo.ang=Mathf.PI;
             }
-            if(tmp2%tmp==175){
+            if(now%cyc==175){
                 bossobjectinfo.bossanistate=0;
                 bossobjectinfo.rate=0;
                 bossobjectinfo.acc=0;
                 bossobjectinfo.ang=Mathf.PI;
             }
-            if(tmp2%tmp>=30 &&tmp2%tmp <=175 && tmp2%6==0){
+            if(now%cyc>=30 &&now%cyc <=175 && now%6==0){
                 for(int i=0;i<=15;i++ ){
                     int dm=70;
                     if(i>12){
@@ -890,7 +888,7 @@ public class bulletspawn : MonoBehaviour
                     }
                 }
             }
-            if(tmp2%tmp>=130 &&tmp2%tmp <=175 && tmp2%6==0){
+            if(now%cyc>=130 &&now%cyc <=175 && now%6==0){
                 for(int i=0;i<=15;i++ ){
                     int dm=70;
                     if(i>12){
@@ -913,7 +911,7 @@ public class bulletspawn : MonoBehaviour
                 float os=(script.fcount-srfcount)%60-19;
                 for(int j=0;j<4;j++){
                     // Four fan arms at (1.5-j)·π/3, i.e. ±π/2 and ±π/6 around the stored aim.
-                    float ff=(1.5f-j)*Mathf.PI/3;
+                    float armang=(1.5f-j)*Mathf.PI/3;
                     for(int i=0;i<4;i++ ){
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
@@ -927,7 +925,7 @@ public class bulletspawn : MonoBehaviour
                             }else{
                                 ang=tagfloat[1];
                             }
-                            ang+=ff;
+                            ang+=armang;
                             // The last argument 1/os and the scale (8-os)/2 shrink per volley. At
                             // os=1 the scale is 3.5, at os=7 it is 0.5.
                             sr.sendvelocity(6,ang,0.01f,0,21,1/os);
@@ -935,11 +933,11 @@ public class bulletspawn : MonoBehaviour
                         }
                     }
                     // Inner arms j = 1,2 get four sprite-80 bullets each, outer arms one each.
-                    int a=4;
+                    int num80=4;
                     if(j!=1 && j!=2){
-                        a=1;
+                        num80=1;
                     }
-                    for(int i=0;i<a;i++){
+                    for(int i=0;i<num80;i++){
                         ctbullet=SpawnObject(80);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
@@ -949,7 +947,7 @@ public class bulletspawn : MonoBehaviour
                             }else{
                                 ang=tagfloat[1];
                             }
-                            ang+=ff;
+                            ang+=armang;
                             // Speed falls with os: 5.75 at os=1, 4.25 at os=7.
                             sr.sendvelocity(6-os/4,ang,-0.01f,0,22,0);
                             sr.positionnoise(true,true,true,3);
@@ -1051,7 +1049,7 @@ public class bulletspawn : MonoBehaviour
             }
         }
         // Lighter version of 1001: one opening ring, and 1 or 2 bullets per arm with modes 12/14.
-        // fre again carries from the first loop into the second star.
+        // mode again carries from the first loop into the second star.
         if(number==1011){
             if(script.fcount-srfcount ==40 ){
                 for(int i=0;i<15;i++ ){
@@ -1063,20 +1061,20 @@ public class bulletspawn : MonoBehaviour
                 }
             }
             if((script.fcount-srfcount)%300>=80 &&(script.fcount-srfcount)%300 <= 140  && (script.fcount-srfcount)%4 ==0){
-                int ang=(script.fcount-srfcount)%600>=300?16:17;
-                    int fre=0;
+                int startype=(script.fcount-srfcount)%600>=300?16:17;
+                    int mode=0;
                 for(int j=1;j<=5;j++){
-                    if(ang==17){
-                        fre=12;
+                    if(startype==17){
+                        mode=12;
                     }else{
-                        fre=14;
+                        mode=14;
                     }
-                    float anga=-2.3561944875f-((ang==17)?0:1)*Mathf.PI/4+j*Mathf.PI*(14f/36);
+                    float anga=-2.3561944875f-((startype==17)?0:1)*Mathf.PI/4+j*Mathf.PI*(14f/36);
                     for(int i=0;i<((script.fcount-srfcount)%300 <= 100?1:2);i++ ){
                         ctbullet=SpawnObject(17+i%2);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null ){
-                            sr.sendvelocity(0,anga,0,0,fre,(script.fcount-srfcount-80)%300);
+                            sr.sendvelocity(0,anga,0,0,mode,(script.fcount-srfcount-80)%300);
                             float dist=8*((script.fcount-srfcount)%300-80)/60f;
                             sr.sendposition(transform.position,dist*Mathf.Sin(anga),dist*Mathf.Cos(anga));
                             sr.positionnoise(true,true,true,4);
@@ -1092,7 +1090,7 @@ public class bulletspawn : MonoBehaviour
                             ctbullet=SpawnObject(17+i%2);
                             sr=ctbullet.GetComponent<bullet>();
                             if(sr!=null ){
-                                sr.sendvelocity(0,anga,0,0,fre+1,(script.fcount-srfcount-80)%200);
+                                sr.sendvelocity(0,anga,0,0,mode+1,(script.fcount-srfcount-80)%200);
                                 float dist=8*((script.fcount-srfcount)%300-80)/60f;
                                 sr.sendposition(transform.position,dist*Mathf.Sin(anga),dist*Mathf.Cos(anga));
                                 sr.positionnoise(true,true,true,8);
@@ -1139,13 +1137,13 @@ public class bulletspawn : MonoBehaviour
                 if(now%300 ==250){
                     bossobjectinfo.bossanistate=1;
                     int no=script.rdframeintget()%3+8;
-                    if(tag[0]!=0){
-                        while(no==tag[0]){
+                    if(tagint[0]!=0){
+                        while(no==tagint[0]){
                             no=script.rdframeintget()%3+8;
                         }
                         
                     }
-                    tag[0]=no;
+                    tagint[0]=no;
                     bossobjectinfo.movingboss(bossobjectinfo.enemyspawnpoint[no].transform.position,true,0.1f);
                 }
                 if(now%300 == 280){
@@ -1155,56 +1153,56 @@ public class bulletspawn : MonoBehaviour
         }
         // Same puzzle cycle as 1003, handing the result to spawn900n instead of spawn900.
         if(number==1013){
-            int tmp=script.fcount-srfcount;
-            int v=360;
-            if(tmp%v ==10){
-                if(tmp%(v*2)>=(v)){
-                    tag[1]=1;
-                    tag[2]=10;
-                    tag[3]=1;
-                    tag[4]=9;
+            int now=script.fcount-srfcount;
+            int cyc=360;
+            if(now%cyc ==10){
+                if(now%(cyc*2)>=(cyc)){
+                    tagint[1]=1;
+                    tagint[2]=10;
+                    tagint[3]=1;
+                    tagint[4]=9;
                 }else{
-                    tag[1]=script.rdframeintget()%9+1;
-                    tag[2]=script.rdframeintget()%2==1?10:11;
-                    tag[3]=script.rdframeintget()%9+1;
-                    if(tag[2]==10){
-                        if(tag[1]==9){
-                            tag[1]=1;
+                    tagint[1]=script.rdframeintget()%9+1;
+                    tagint[2]=script.rdframeintget()%2==1?10:11;
+                    tagint[3]=script.rdframeintget()%9+1;
+                    if(tagint[2]==10){
+                        if(tagint[1]==9){
+                            tagint[1]=1;
                         }
-                        while(tag[1]+tag[3]>=10 ||tag[1]==tag[3]){
-                            tag[1]=script.rdframeintget()%9+1;
-                            tag[3]=script.rdframeintget()%9+1;
+                        while(tagint[1]+tagint[3]>=10 ||tagint[1]==tagint[3]){
+                            tagint[1]=script.rdframeintget()%9+1;
+                            tagint[3]=script.rdframeintget()%9+1;
                         }
-                        tag[4]=tag[1]+tag[3];
+                        tagint[4]=tagint[1]+tagint[3];
                     }
-                    if(tag[2]==11){
-                        if(tag[1]==1){
-                            tag[1]=9;
+                    if(tagint[2]==11){
+                        if(tagint[1]==1){
+                            tagint[1]=9;
                         }
-                        while(tag[1]-tag[3]<0 ||tag[1]==tag[3]){
-                            tag[1]=script.rdframeintget()%9+1;
-                            tag[3]=script.rdframeintget()%9+1;
+                        while(tagint[1]-tagint[3]<0 ||tagint[1]==tagint[3]){
+                            tagint[1]=script.rdframeintget()%9+1;
+                            tagint[3]=script.rdframeintget()%9+1;
                         }
-                        tag[4]=tag[1]-tag[3];
+                        tagint[4]=tagint[1]-tagint[3];
                     }
                 }
-                tag[5]=script.rdframeintget()%10;
-                if(tag[5]==tag[4]){
-                    tag[5]-=1;
+                tagint[5]=script.rdframeintget()%10;
+                if(tagint[5]==tagint[4]){
+                    tagint[5]-=1;
                 }
-                if(tag[4]==9){
-                    tag[5]=2;
+                if(tagint[4]==9){
+                    tagint[5]=2;
                 }
-                if(tag[4]==1){
-                    tag[5]=4;
+                if(tagint[4]==1){
+                    tagint[5]=4;
                 }
-                GameObject.Find("EnemySpawn").GetComponent<EnemySpawn>().spawn900n(true,tag[4],tag[5]);
+                GameObject.Find("EnemySpawn").GetComponent<EnemySpawn>().spawn900n(true,tagint[4],tagint[5]);
             }
-            if(tmp%v<=40 && tmp%v>=10){
-            spawnnumberdanmuku(tmp,tag[1],GameObject.Find("ES_PointCirnoPNT1").transform.position);
-            spawnnumberdanmuku(tmp,tag[2],GameObject.Find("ES_PointCirnoPNT2").transform.position);
-            spawnnumberdanmuku(tmp,tag[3],GameObject.Find("ES_PointCirnoPNT3").transform.position);}
-            if(tmp%v ==50 || tmp%v ==70){
+            if(now%cyc<=40 && now%cyc>=10){
+            spawnnumberdanmuku(now,tagint[1],GameObject.Find("ES_PointCirnoPNT1").transform.position);
+            spawnnumberdanmuku(now,tagint[2],GameObject.Find("ES_PointCirnoPNT2").transform.position);
+            spawnnumberdanmuku(now,tagint[3],GameObject.Find("ES_PointCirnoPNT3").transform.position);}
+            if(now%cyc ==50 || now%cyc ==70){
                 for(int i=0;i<15;i++ ){
                     ctbullet=SpawnObject(46);
                     sr=ctbullet.GetComponent<bullet>();
@@ -1243,14 +1241,14 @@ public class bulletspawn : MonoBehaviour
                         }
                     }
                 }
-                float distx=GameObject.Find("Point_Leftbound").transform.position.y-GameObject.Find("Point_Rightbound").transform.position.y;
+                float disty=GameObject.Find("Point_Leftbound").transform.position.y-GameObject.Find("Point_Rightbound").transform.position.y;
                 if(now%420 >= 30 && now%420 <= 330 && now%80 ==0){
                     for(int i=0;i<3;i++ ){
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
                             sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/3+Mathf.PI/2,0,0,0,0);
-                            sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*distx/3);
+                            sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*disty/3);
                             sr.sendscreensurvive(true);
                         }
                     }
@@ -1259,7 +1257,7 @@ public class bulletspawn : MonoBehaviour
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
                             sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/6+Mathf.PI/2,0,0,0,0);
-                            sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*distx/12);
+                            sr.sendposition(GameObject.Find("Point_Leftbound").transform.position,0,-i*disty/12);
                             sr.sendscreensurvive(true);
                         }
                     }
@@ -1270,7 +1268,7 @@ public class bulletspawn : MonoBehaviour
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
                             sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/3-Mathf.PI/2,0,0,0,0);
-                            sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,i*distx/3);
+                            sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,i*disty/3);
                             sr.sendscreensurvive(true);
                         }
                     }
@@ -1279,7 +1277,7 @@ public class bulletspawn : MonoBehaviour
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
                             sr.sendvelocity(1,(script.rdframeintget()%10-5)/10f*Mathf.PI/6-Mathf.PI/2,0,0,0,0);
-                            sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,distx/2+i*distx/10);
+                            sr.sendposition(GameObject.Find("Point_Rightbound").transform.position,0,disty/2+i*disty/10);
                             sr.sendscreensurvive(true);
                         }
                     }
@@ -1288,13 +1286,13 @@ public class bulletspawn : MonoBehaviour
                 if(now%420 ==360){
                     bossobjectinfo.bossanistate=1;
                     int no=script.rdframeintget()%3+8;
-                    if(tag[0]!=0){
-                        while(no==tag[0]){
+                    if(tagint[0]!=0){
+                        while(no==tagint[0]){
                             no=script.rdframeintget()%3+8;
                         }
                         
                     }
-                    tag[0]=no;
+                    tagint[0]=no;
                     bossobjectinfo.movingboss(bossobjectinfo.enemyspawnpoint[no].transform.position,true,0.1f);
                 }
                 if(now%420 == 400){
@@ -1304,25 +1302,25 @@ public class bulletspawn : MonoBehaviour
         }
         // Same dash script as 1006, on a 360-frame cycle, with sparser and slower scatter.
         if(number==1016){
-            int tmp2=script.fcount-srfcount;
-            int tmp=360;
-            if(tmp2%tmp==10){
+            int now=script.fcount-srfcount;
+            int cyc=360;
+            if(now%cyc==10){
                 bossobjectinfo.bossanistate=1;
                 bossobjectinfo.rate=0;
                 bossobjectinfo.acc=0.1f;
                 bossobjectinfo.ang=0;
             }
-            if(tmp2%tmp==30){
+            if(now%cyc==30){
                 bossobjectinfo.acc=-0.1f;
                 bossobjectinfo.ang=0;
             }
-            if(tmp2%tmp==50){
+            if(now%cyc==50){
                 bossobjectinfo.acc=0.2f;
                 bossobjectinfo.ang=Mathf.PI;
             }
-            if(tmp2%tmp==130){
+            if(now%cyc==130){
                 int rdnow=script.rdframeintget()%3;
-                if(tmp2<=tmp)rdnow=0;
+                if(now<=cyc)rdnow=0;
                 if(rdnow==0){
                     bossobjectinfo.setbossposition(GameObject.Find("ES_Point13").transform.position);
                 }
@@ -1335,13 +1333,13 @@ public class bulletspawn : MonoBehaviour
                 bossobjectinfo.acc=-0.4f;
                 bossobjectinfo.ang=Mathf.PI;
             }
-            if(tmp2%tmp==175){
+            if(now%cyc==175){
                 bossobjectinfo.bossanistate=0;
                 bossobjectinfo.rate=0;
                 bossobjectinfo.acc=0;
                 bossobjectinfo.ang=Mathf.PI;
             }
-            if(tmp2%tmp>=30 &&tmp2%tmp <=175 && tmp2%15==0){
+            if(now%cyc>=30 &&now%cyc <=175 && now%15==0){
                 for(int i=0;i<=15;i++ ){
                     int dm=70;
                     if(i>12){
@@ -1354,7 +1352,7 @@ public class bulletspawn : MonoBehaviour
                     }
                 }
             }
-            if(tmp2%tmp>=130 &&tmp2%tmp <=175 && tmp2%6==0){
+            if(now%cyc>=130 &&now%cyc <=175 && now%6==0){
                 for(int i=0;i<=15;i++ ){
                     int dm=70;
                     if(i>12){
@@ -1374,7 +1372,7 @@ public class bulletspawn : MonoBehaviour
             if((script.fcount-srfcount)%60 >=20 && ((script.fcount-srfcount)%60 <= 27) && ((script.fcount-srfcount)%3 !=0)){
                 float os=(script.fcount-srfcount)%60-19;
                 for(int j=0;j<4;j++){
-                    float ff=(1.5f-j)*Mathf.PI/3;
+                    float armang=(1.5f-j)*Mathf.PI/3;
                     for(int i=0;i<4;i++ ){
                         ctbullet=SpawnObject(70);
                         sr=ctbullet.GetComponent<bullet>();
@@ -1385,16 +1383,16 @@ public class bulletspawn : MonoBehaviour
                             }else{
                                 ang=tagfloat[1];
                             }
-                            ang+=ff;
+                            ang+=armang;
                             sr.sendvelocity(6,ang,0.01f,0,21,1/os);
                             sr.sendscale((8-os)/2);
                         }
                     }
-                    int a=4;
+                    int num80=4;
                     if(j!=1 && j!=2){
-                        a=1;
+                        num80=1;
                     }
-                    for(int i=0;i<a;i++){
+                    for(int i=0;i<num80;i++){
                         ctbullet=SpawnObject(80);
                         sr=ctbullet.GetComponent<bullet>();
                         if(sr!=null){
@@ -1404,7 +1402,7 @@ public class bulletspawn : MonoBehaviour
                             }else{
                                 ang=tagfloat[1];
                             }
-                            ang+=ff;
+                            ang+=armang;
                             sr.sendvelocity(6-os/4,ang,-0.01f,0,23,0);
                             sr.positionnoise(true,true,true,3);
                             sr.sendscale(0.8f+script.rdframeintget()%100/100f);
@@ -1780,7 +1778,6 @@ public class bulletspawn : MonoBehaviour
                     sr=ctbullet.GetComponent<bullet>();
                     if(sr!=null ){
                         sr.sendvelocity(0,0,0,0,8,0);
-                        float a=-0.75f*fcountnow/15;
                         sr.sendposition(point,0.75f-0.375f*(fcountnow-8)/22,-0.875f+-1.25f*Mathf.Cos(-Mathf.PI/2+Mathf.PI/2*(fcountnow-8)/22f));
                     }   
             }
@@ -1877,13 +1874,13 @@ public class bulletspawn : MonoBehaviour
         // The quadrant branches fold the 0..π/2 Atan magnitude into the full circle by sign of a
         // and b. Each branch tests a disjoint sign pair, so at most one of these three applies.
         if(a>0 && b<=0){
-            ang+=2*((float)(Mathf.PI/2-ang))+Mathf.PI;
+            ang+=2*(Mathf.PI/2-ang)+Mathf.PI;
         }
         if(a>0 && b>0){
             ang-=Mathf.PI;
         }
         if(a<0 && b>0){
-            ang+=2*((float)(Mathf.PI/2-ang));
+            ang+=2*(Mathf.PI/2-ang);
         }
         if(a==0 && b>=0){
             ang=Mathf.PI;
@@ -1893,8 +1890,8 @@ public class bulletspawn : MonoBehaviour
         }
         return ang;
     }
-    public Sprite returnsprite(int number){
-        return bulary[number].GetComponent<SpriteRenderer>().sprite;
+    public Sprite returnsprite(int bulno){
+        return bulary[bulno].GetComponent<SpriteRenderer>().sprite;
     }
  
 }
