@@ -113,7 +113,7 @@ public class LoadingGame : MonoBehaviour
     public GameObject rankselectcube1;
     public GameObject rankselectcube1b;
     /// <summary>
-    /// Scale of rankselectcube1b saved at sendleft 10 of transition 901. Later ticks scale from
+    /// Scale of rankselectcube1b saved at elapsed 10 of transition 901. Later ticks scale from
     /// this base so the growth does not compound.
     /// </summary>
     private Vector3 rankselectcube1bv3;
@@ -154,7 +154,7 @@ public class LoadingGame : MonoBehaviour
     /// <summary>
     /// Badge carousel offset, cycling 0..2. It decides which slot pose each badge moves toward.
     /// </summary>
-    private int badgenoUImax3;
+    private int badgenoUIoffset;
     public GameObject practicetitle;
     public GameObject select1;
     public GameObject select2;
@@ -189,7 +189,7 @@ public class LoadingGame : MonoBehaviour
     /// </summary>
     private int gameselect;
     /// <summary>
-    /// Tick at which the current screen or transition began. sendleft = currentcount -
+    /// Tick at which the current screen or transition began. elapsed = currentcount -
     /// gameselectcount drives each animation.
     /// </summary>
     private int gameselectcount;
@@ -353,7 +353,7 @@ public class LoadingGame : MonoBehaviour
             right = Input.GetKeyDown(KeyCode.RightArrow);
         }
         // Wraps the counter before it grows without bound. A transition running at the wrap would
-        // see a negative sendleft.
+        // see a negative elapsed.
         if (currentcount == 1000000)
         {
             currentcount = 0;
@@ -453,8 +453,7 @@ public class LoadingGame : MonoBehaviour
             if (z && gameselect == 4)
             {
                 // Z loads the scene that follows this one in the build order.
-                Scene s = SceneManager.GetActiveScene();
-                SceneManager.LoadScene(s.buildIndex + 1);
+                SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
             }
             //X读出徽章
             if (x && currentcount - gameselectcount >= 10)
@@ -470,7 +469,7 @@ public class LoadingGame : MonoBehaviour
             if (down && currentcount - playerlevelchangeframe > 15)//徽章往下滚动15帧（一秒）
             {
                 badgeno++;
-                badgenoUImax3++;
+                badgenoUIoffset++;
                 playerlevelchangeframe = currentcount;
             }
             // badgeno wraps over all badgenomax badges. The carousel offset cycles over 3 slots.
@@ -478,9 +477,9 @@ public class LoadingGame : MonoBehaviour
             {
                 badgeno = 0;
             }
-            if (badgenoUImax3>=3)
+            if (badgenoUIoffset>=3)
             {
-                badgenoUImax3 = 0;
+                badgenoUIoffset = 0;
             }
         }
         else
@@ -933,8 +932,8 @@ public class LoadingGame : MonoBehaviour
             // Temporary object that holds the first roll sprite's position as the wrap point. The
             // first sprite stays still and the rest scroll. It is destroyed at the end of this
             // block.
-            GameObject go1 = new GameObject();
-            bool go1spec = false;
+            GameObject rollbnd = new GameObject();
+            bool rollbndset = false;
             // rankrollcount advances once per tick.
             if (ranklevel == 3 && rankrollcount < 10 && framefstwork == true) { rankrollcount++; }
             if (ranklevel != 3 && rankrollcount > 0 && framefstwork == true) { rankrollcount--; }
@@ -954,19 +953,19 @@ public class LoadingGame : MonoBehaviour
             foreach (GameObject go in rankroll)
             {
                 float spd = 0.0007f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -986,23 +985,23 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            go1spec = false;
+            rollbndset = false;
             foreach (GameObject go in rankroll2)
             {
                 float spd = 0.0009f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -1021,7 +1020,7 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            Object.Destroy(go1);
+            Object.Destroy(rollbnd);
             // The rank particles are started once, on entering this screen.
             if (rankpartsysiswork == false)
             {
@@ -1030,22 +1029,22 @@ public class LoadingGame : MonoBehaviour
             }
 
             //rankparticle
-            var setting2 = rankpartsys.GetComponent<ParticleSystem>().emission;
+            var emission = rankpartsys.GetComponent<ParticleSystem>().emission;
             if (ranklevel == 0)
             {
-                setting2.rateOverTime = 10;
+                emission.rateOverTime = 10;
             }
             if (ranklevel == 1)
             {
-                setting2.rateOverTime = 50;
+                emission.rateOverTime = 50;
             }
             if (ranklevel == 2)
             {
-                setting2.rateOverTime = 100;
+                emission.rateOverTime = 100;
             }
             if (ranklevel == 3)
             {
-                setting2.rateOverTime = 300;
+                emission.rateOverTime = 300;
             }
             cam3d_sldpos = cam3dtran1.transform.position;
             cam3d_sldrot = cam3dtran1.transform.rotation;
@@ -1106,7 +1105,7 @@ public class LoadingGame : MonoBehaviour
                 {
                     // Slot index = (carousel offset + badge index) mod 3. The badge that lands in
                     // slot 0 plays the special drop animation.
-                    int j = badgenoUImax3 + i;
+                    int j = badgenoUIoffset + i;
                     bool spec = false;
                     if (j >= 3)
                     {
@@ -1158,8 +1157,8 @@ public class LoadingGame : MonoBehaviour
 
             ranktitleimg.transform.localEulerAngles = new Vector3
                 (ranktitleimg.transform.localEulerAngles.x, ranktitleimg.transform.localEulerAngles.y, ranktitleimg.transform.localEulerAngles.z + 0.15f * (Mathf.Pow(ranklevel, 0.5f) + 1));
-            GameObject go1 = new GameObject();
-            bool go1spec = false;
+            GameObject rollbnd = new GameObject();
+            bool rollbndset = false;
             if (ranklevel == 3 && rankrollcount < 10 && framefstwork == true) { rankrollcount++; }
             if (ranklevel != 3 && rankrollcount > 0 && framefstwork == true) { rankrollcount--; }
             float texturespeed = 15.0f / 255.0f;
@@ -1176,19 +1175,19 @@ public class LoadingGame : MonoBehaviour
             foreach (GameObject go in rankroll)
             {
                 float spd = 0.0007f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -1206,23 +1205,23 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            go1spec = false;
+            rollbndset = false;
             foreach (GameObject go in rankroll2)
             {
                 float spd = 0.0009f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -1241,28 +1240,28 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            Object.Destroy(go1);
+            Object.Destroy(rollbnd);
             if (rankpartsysiswork == false)
             {
                 rankpartsys.GetComponent<ParticleSystem>().Play();
                 rankpartsysiswork = true;
             }
-            var setting2 = rankpartsys.GetComponent<ParticleSystem>().emission;
+            var emission = rankpartsys.GetComponent<ParticleSystem>().emission;
             if (ranklevel == 0)
             {
-                setting2.rateOverTime = 10;
+                emission.rateOverTime = 10;
             }
             if (ranklevel == 1)
             {
-                setting2.rateOverTime = 50;
+                emission.rateOverTime = 50;
             }
             if (ranklevel == 2)
             {
-                setting2.rateOverTime = 100;
+                emission.rateOverTime = 100;
             }
             if (ranklevel == 3)
             {
-                setting2.rateOverTime = 300;
+                emission.rateOverTime = 300;
             }
             cam3d_sldpos = cam3dtran1.transform.position;
             cam3d_sldrot = cam3dtran1.transform.rotation;
@@ -1278,7 +1277,7 @@ public class LoadingGame : MonoBehaviour
         float diff = 0.01f;
         // Ticks since the current screen or transition began. Every timed branch below keys off
         // it.
-        int sendleft = currentcount - gameselectcount;
+        int elapsed = currentcount - gameselectcount;
         // Main menu to difficulty. It lasts 60 ticks, then gameselect becomes 1.
         if (gameselect == 901)
         {
@@ -1289,40 +1288,40 @@ public class LoadingGame : MonoBehaviour
                 go.GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f, 1f);
                 // Buttons fall 0.1 per tick in a stagger, the last button first. Button dt falls
                 // during ticks 5·(3-dt)+1 .. 5·(3-dt)+29: button 3 at 1..29, button 0 at 16..44.
-                if (sendleft > 5 * (maxstate - dt) && sendleft < 30 + 5 * (maxstate - dt)&&!buttonrank3dframe)
+                if (elapsed > 5 * (maxstate - dt) && elapsed < 30 + 5 * (maxstate - dt)&&!buttonrank3dframe)
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - 0.1f, go.transform.position.z);
                 }
                 dt++;
             }
-            if (sendleft < 30 && !buttonrank3dframe)
+            if (elapsed < 30 && !buttonrank3dframe)
             {
                 titlecube1.transform.localEulerAngles = new Vector3
                 (titlecube1.transform.localEulerAngles.x, titlecube1.transform.localEulerAngles.y, titlecube1.transform.localEulerAngles.z + 2);
                 titlecube1.transform.position = new Vector3
-                (titlecube1.transform.position.x, titlecube1.transform.position.y - (((float)sendleft) / 10) * 0.1f, titlecube1.transform.position.z);
-                if (sendleft>10)
+                (titlecube1.transform.position.x, titlecube1.transform.position.y - (((float)elapsed) / 10) * 0.1f, titlecube1.transform.position.z);
+                if (elapsed>10)
                 {
                     titlecube2.transform.position = new Vector3
-                        (titlecube2.transform.position.x + 0.35f, titlecube2.transform.position.y - (((float)sendleft) / 10) * 0.2f, titlecube2.transform.position.z);
+                        (titlecube2.transform.position.x + 0.35f, titlecube2.transform.position.y - (((float)elapsed) / 10) * 0.2f, titlecube2.transform.position.z);
                     titlecube2.transform.localEulerAngles = new Vector3
                 (titlecube2.transform.localEulerAngles.x + 1, titlecube2.transform.localEulerAngles.y + 4, titlecube2.transform.localEulerAngles.z);
                 }
             }
             // At tick 10 the cube's scale is saved and multiplied by 8. The curve below shrinks it
             // back to the saved scale.
-            if (sendleft == 10 && !buttonrank3dframe)
+            if (elapsed == 10 && !buttonrank3dframe)
             {
                 float size = 8;
                 rankselectcube1bv3 = rankselectcube1b.transform.localScale;
                 rankselectcube1b.transform.localScale = new Vector3(size * rankselectcube1b.transform.localScale.x, size * rankselectcube1b.transform.localScale.y, size * rankselectcube1b.transform.localScale.z);
             }
-            if (sendleft>10 && !buttonrank3dframe)
+            if (elapsed>10 && !buttonrank3dframe)
             {
                 // Cubic ease from 8× down to 1×. At tick 35 the factor is 1+7·0.5³ = 1.875, and at
                 // tick 60 it is exactly 1.
-                float size =1+7*Mathf.Pow(1-(float)(sendleft - 10) / 50, 3);
-                if (sendleft==61)
+                float size =1+7*Mathf.Pow(1-(float)(elapsed - 10) / 50, 3);
+                if (elapsed==61)
                 {
                     size = 1;
                 }
@@ -1332,28 +1331,28 @@ public class LoadingGame : MonoBehaviour
             if (!buttonrank3dframe)
             {
                 // The difficulty plane fades in over ticks 30..60, clamped to 0..1.
-                float numselect = (float)(sendleft - 30) / 30;
-                if (numselect > 1)
+                float planealpha = (float)(elapsed - 30) / 30;
+                if (planealpha > 1)
                 {
-                    numselect = 1;
+                    planealpha = 1;
                 }
-                if (numselect < 0)
+                if (planealpha < 0)
                 {
-                    numselect = 0;
+                    planealpha = 0;
                 }
-                rankselectcube1.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1.GetComponent<MeshRenderer>().material.color.r, rankselectcube1.GetComponent<MeshRenderer>().material.color.g, rankselectcube1.GetComponent<MeshRenderer>().material.color.b, numselect);
+                rankselectcube1.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1.GetComponent<MeshRenderer>().material.color.r, rankselectcube1.GetComponent<MeshRenderer>().material.color.g, rankselectcube1.GetComponent<MeshRenderer>().material.color.b, planealpha);
             }
-            if (sendleft <= 20 && !buttonrank3dframe)
+            if (elapsed <= 20 && !buttonrank3dframe)
             {
                 rankselectcube1b.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1b.GetComponent<MeshRenderer>().material.color.r, rankselectcube1b.GetComponent<MeshRenderer>().material.color.g, rankselectcube1b.GetComponent<MeshRenderer>().material.color.b, 0);
             }
-            if (sendleft > 20 && !buttonrank3dframe)
+            if (elapsed > 20 && !buttonrank3dframe)
             {
                 // The inner cube fades in at 15/255 per tick from tick 21, capped at 125/255 near
                 // tick 29.
-                rankselectcube1b.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1b.GetComponent<MeshRenderer>().material.color.r, rankselectcube1b.GetComponent<MeshRenderer>().material.color.g, rankselectcube1b.GetComponent<MeshRenderer>().material.color.b, ((sendleft - 20) * 15 > 125 ? 125 : (sendleft - 20) * 15) / 255.0f);
+                rankselectcube1b.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1b.GetComponent<MeshRenderer>().material.color.r, rankselectcube1b.GetComponent<MeshRenderer>().material.color.g, rankselectcube1b.GetComponent<MeshRenderer>().material.color.b, ((elapsed - 20) * 15 > 125 ? 125 : (elapsed - 20) * 15) / 255.0f);
             }
-            if (sendleft > 0 && sendleft <= 30 && !buttonrank3dframe)
+            if (elapsed > 0 && elapsed <= 30 && !buttonrank3dframe)
             {
                 // Both shared materials gain 3/255 red per tick for 30 ticks, 90/255 in all.
                 // Transitions 910 reverse this.
@@ -1364,18 +1363,18 @@ public class LoadingGame : MonoBehaviour
             }
             if (!buttonrank3dframe)
             {
-                if (sendleft == 0)
+                if (elapsed == 0)
                 {
                     // Fog begins blue at (101,159,255)/255. From tick 30 red rises 4 and green 6
                     // per tick, capped at 160 and 194. For example, tick 40 gives 141 and 219→194
                     // capped.
                     RenderSettings.fogColor = new Color(101.0f / 255.0f, 159.0f / 255.0f, 1);
                 }
-                if (sendleft >= 30)
+                if (elapsed >= 30)
                 {
-                    int renderleft = sendleft - 30;
-                    float r = (101 + 4 * renderleft) / 255.0f;
-                    float g = (159 + 6 * renderleft) / 255.0f;
+                    int fogcount = elapsed - 30;
+                    float r = (101 + 4 * fogcount) / 255.0f;
+                    float g = (159 + 6 * fogcount) / 255.0f;
                     float b = (1);
                     if (r > 160.0f / 255.0f)
                     {
@@ -1385,7 +1384,7 @@ public class LoadingGame : MonoBehaviour
                     {
                         g = 194.0f / 255.0f;
                     }
-                    if (sendleft > 0)
+                    if (elapsed > 0)
                     {
                         RenderSettings.fogColor = new Color(r, g, b);
                     }
@@ -1394,18 +1393,18 @@ public class LoadingGame : MonoBehaviour
             // The guarded steps above are spent for this tick.
             buttonrank3dframe = true;
             // Title rolls fade from full (145/255 and 84/255) to 0 over the first 15 ticks.
-            float every = (float)(15 - (sendleft <= 15 ? sendleft : 15)) / 15;
-            float cent = every * 84 / 255;
-            float self = every * 145 / 255;
+            float fade = (float)(15 - (elapsed <= 15 ? elapsed : 15)) / 15;
+            float roll2alpha = fade * 84 / 255;
+            float rollalpha = fade * 145 / 255;
             foreach (GameObject go in titleroll)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, self);
+                go.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, rollalpha);
             }
             foreach (GameObject go in titleroll2)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, cent);
+                go.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, roll2alpha);
             }
-            PlayingInfo.GetComponent<TextMesh>().color = new Color(PlayingInfo.GetComponent<TextMesh>().color.r, PlayingInfo.GetComponent<TextMesh>().color.g, PlayingInfo.GetComponent<TextMesh>().color.b, (15 - (float)sendleft) / 15);
+            PlayingInfo.GetComponent<TextMesh>().color = new Color(PlayingInfo.GetComponent<TextMesh>().color.r, PlayingInfo.GetComponent<TextMesh>().color.g, PlayingInfo.GetComponent<TextMesh>().color.b, (15 - (float)elapsed) / 15);
             foreach (GameObject go in titleroll)
             {
                 float spd = 0.0007f;
@@ -1425,66 +1424,66 @@ public class LoadingGame : MonoBehaviour
                 }
             }
             //titlepartsys动画
-            GameObject go1 = new GameObject();
-            bool go1spec = false;
+            GameObject rollbnd = new GameObject();
+            bool rollbndset = false;
             foreach (GameObject go in rankroll)
             {
                 float spd = 0.0007f;
                 // The rank rolls start hidden, then fade in over ticks 51..60 to 84/255 and
                 // 145/255.
-                if (sendleft == 0)
+                if (elapsed == 0)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, 0);
                 }
-                if (sendleft <= 60 && sendleft > 50)
+                if (elapsed <= 60 && elapsed > 50)
                 {
-                    go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, (sendleft - 50) / 10.0f * 84 / 255.0f);
+                    go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, (elapsed - 50) / 10.0f * 84 / 255.0f);
                 }
 
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
             }
-            go1spec = false;
+            rollbndset = false;
             foreach (GameObject go in rankroll2)
             {
                 float spd = 0.0009f;
-                if (sendleft == 0)
+                if (elapsed == 0)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, 0);
                 }
-                if (sendleft <= 60 && sendleft > 50)
+                if (elapsed <= 60 && elapsed > 50)
                 {
-                    go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, (sendleft - 50) / 10.0f * 145 / 255.0f);
+                    go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, (elapsed - 50) / 10.0f * 145 / 255.0f);
                 }
 
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
             }
-            Object.Destroy(go1);
+            Object.Destroy(rollbnd);
             // Title art fades out over 15 ticks. The second image peaks at 36/255.
-            float titlealpha = (15 - (float)sendleft) / 15;
+            float titlealpha = (15 - (float)elapsed) / 15;
             if (titlealpha < 0)
             {
                 titlealpha = 0;
@@ -1494,7 +1493,7 @@ public class LoadingGame : MonoBehaviour
             TitleReimuImg.GetComponent<SpriteRenderer>().color = new Color(TitleReimuImg.GetComponent<SpriteRenderer>().color.r, TitleReimuImg.GetComponent<SpriteRenderer>().color.g,
                  TitleReimuImg.GetComponent<SpriteRenderer>().color.b, 36.0f / 255.0f * titlealpha);
             // The camera starts toward the difficulty pose at tick 15.
-            if (sendleft==15)
+            if (elapsed==15)
             {
                 cam3d_sldpos = cam3dtran1.transform.position;
                 cam3d_sldrot = cam3dtran1.transform.rotation;
@@ -1502,9 +1501,9 @@ public class LoadingGame : MonoBehaviour
 
 
             // Hands over to the difficulty screen and restarts the tick base.
-            if (sendleft>=60)
+            if (elapsed>=60)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 1;
                 gameselectcount = currentcount;
             }
@@ -1523,22 +1522,22 @@ public class LoadingGame : MonoBehaviour
                 go.GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f, 1f);
                 // Buttons rise 0.1 per tick in a stagger, button 0 first, during ticks 22+3·dt ..
                 // 50+3·dt.
-                if (sendleft > 30 - 3 * maxstate + 3 * dt && sendleft < 60 - 3 * maxstate + 3 * dt && !buttonrank3dframe)
+                if (elapsed > 30 - 3 * maxstate + 3 * dt && elapsed < 60 - 3 * maxstate + 3 * dt && !buttonrank3dframe)
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y + 0.1f, go.transform.position.z);
                 }
                 dt++;
             }
-            if (sendleft < 30 && !buttonrank3dframe)
+            if (elapsed < 30 && !buttonrank3dframe)
             {
                 titlecube1.transform.localEulerAngles = new Vector3
                 (titlecube1.transform.localEulerAngles.x, titlecube1.transform.localEulerAngles.y, titlecube1.transform.localEulerAngles.z - 2);
                 titlecube1.transform.position = new Vector3
-               (titlecube1.transform.position.x, titlecube1.transform.position.y + (29 - (float)sendleft) / 10 * 0.1f, titlecube1.transform.position.z);
-                if (sendleft > 10)
+               (titlecube1.transform.position.x, titlecube1.transform.position.y + (29 - (float)elapsed) / 10 * 0.1f, titlecube1.transform.position.z);
+                if (elapsed > 10)
                 {
                     titlecube2.transform.position = new Vector3
-                       (titlecube2.transform.position.x - 0.35f, titlecube2.transform.position.y + (((float)sendleft) / 10) * 0.2f, titlecube2.transform.position.z);
+                       (titlecube2.transform.position.x - 0.35f, titlecube2.transform.position.y + (((float)elapsed) / 10) * 0.2f, titlecube2.transform.position.z);
                     titlecube2.transform.localEulerAngles = new Vector3
                 (titlecube2.transform.localEulerAngles.x - 1, titlecube2.transform.localEulerAngles.y - 4, titlecube2.transform.localEulerAngles.z);
                 }
@@ -1547,21 +1546,21 @@ public class LoadingGame : MonoBehaviour
             if (!buttonrank3dframe)
             {
                 // The difficulty plane fades out over the first 15 ticks.
-                float numselect = (float)(15 - sendleft) / 15;
-                if (numselect < 0)
+                float planealpha = (float)(15 - elapsed) / 15;
+                if (planealpha < 0)
                 {
-                    numselect = 0;
+                    planealpha = 0;
                 }
-                rankselectcube1.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1.GetComponent<MeshRenderer>().material.color.r, rankselectcube1.GetComponent<MeshRenderer>().material.color.g, rankselectcube1.GetComponent<MeshRenderer>().material.color.b, numselect);
+                rankselectcube1.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1.GetComponent<MeshRenderer>().material.color.r, rankselectcube1.GetComponent<MeshRenderer>().material.color.g, rankselectcube1.GetComponent<MeshRenderer>().material.color.b, planealpha);
             }
 
             if (!buttonrank3dframe)
             {
                 // The inner cube alpha falls from 125/255 by 8 per tick, reaching 0 at about tick
                 // 16.
-                rankselectcube1b.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1b.GetComponent<MeshRenderer>().material.color.r, rankselectcube1b.GetComponent<MeshRenderer>().material.color.g, rankselectcube1b.GetComponent<MeshRenderer>().material.color.b, ((125 - 8 * sendleft < 0 ? 0 : 125 - 8 * sendleft)) / 255.0f);
+                rankselectcube1b.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1b.GetComponent<MeshRenderer>().material.color.r, rankselectcube1b.GetComponent<MeshRenderer>().material.color.g, rankselectcube1b.GetComponent<MeshRenderer>().material.color.b, ((125 - 8 * elapsed < 0 ? 0 : 125 - 8 * elapsed)) / 255.0f);
             }
-            if (sendleft > 0 && sendleft <= 30 && !buttonrank3dframe)
+            if (elapsed > 0 && elapsed <= 30 && !buttonrank3dframe)
             {
                 purewhite_ram.color = new Color(purewhite_ram.color.r - 3.0f / 255, purewhite_ram.color.g, purewhite_ram.color.b);
                 rankselectcube1.GetComponent<MeshRenderer>().material.color = new Color(rankselectcube1.GetComponent<MeshRenderer>().material.color.r - 3.0f / 255, rankselectcube1.GetComponent<MeshRenderer>().material.color.g, rankselectcube1.GetComponent<MeshRenderer>().material.color.b, rankselectcube1.GetComponent<MeshRenderer>().material.color.a);
@@ -1569,8 +1568,8 @@ public class LoadingGame : MonoBehaviour
             if (!buttonrank3dframe)
             {
                 // Fog goes back from (160,194) toward (101,159), with a floor at the start colour.
-                float r = (160 - 4 * sendleft) / 255.0f;
-                float g = (194 - 6 * sendleft) / 255.0f;
+                float r = (160 - 4 * elapsed) / 255.0f;
+                float g = (194 - 6 * elapsed) / 255.0f;
                 float b = (1);
                 if (r < 101.0f / 255.0f)
                 {
@@ -1580,7 +1579,7 @@ public class LoadingGame : MonoBehaviour
                 {
                     g = 159.0f / 255.0f;
                 }
-                if (sendleft > 0)
+                if (elapsed > 0)
                 {
                     RenderSettings.fogColor = new Color(r, g, b);
                 }
@@ -1588,19 +1587,19 @@ public class LoadingGame : MonoBehaviour
             buttonrank3dframe = true;
 
             // Title rolls fade back in over 15 ticks.
-            float every = (float)(sendleft <= 15 ? sendleft : 15) / 15;
-            float cent = every * 84 / 255;
-            float self = every * 145 / 255;
+            float fade = (float)(elapsed <= 15 ? elapsed : 15) / 15;
+            float roll2alpha = fade * 84 / 255;
+            float rollalpha = fade * 145 / 255;
             foreach (GameObject go in titleroll)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, self);
+                go.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, rollalpha);
             }
             foreach (GameObject go in titleroll2)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, cent);
+                go.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, roll2alpha);
 
             }
-            PlayingInfo.GetComponent<TextMesh>().color = new Color(PlayingInfo.GetComponent<TextMesh>().color.r, PlayingInfo.GetComponent<TextMesh>().color.g, PlayingInfo.GetComponent<TextMesh>().color.b, (float)sendleft / 15);
+            PlayingInfo.GetComponent<TextMesh>().color = new Color(PlayingInfo.GetComponent<TextMesh>().color.r, PlayingInfo.GetComponent<TextMesh>().color.g, PlayingInfo.GetComponent<TextMesh>().color.b, (float)elapsed / 15);
             foreach (GameObject go in titleroll)
             {
                 float spd = 0.0007f;
@@ -1619,72 +1618,72 @@ public class LoadingGame : MonoBehaviour
                     go.transform.position = GameObject.Find("titlerollgroupbnd_1").transform.position;
                 }
             }
-            GameObject go1 = new GameObject();
-            bool go1spec = false;
+            GameObject rollbnd = new GameObject();
+            bool rollbndset = false;
             foreach (GameObject go in rankroll)
             {
                 float spd = 0.0007f;
                 // For the first 10 ticks the rank rolls lose 20% of their alpha per frame, so the
                 // speed depends on frame rate.
-                if (sendleft <= 10)
+                if (elapsed <= 10)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, 0.8f * go.GetComponent<SpriteRenderer>().color.a);
                 }
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
             }
-            go1spec = false;
+            rollbndset = false;
             foreach (GameObject go in rankroll2)
             {
                 float spd = 0.0009f;
-                if (sendleft <= 10)
+                if (elapsed <= 10)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, 0.8f * go.GetComponent<SpriteRenderer>().color.a);
                 }
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
             }
-            Object.Destroy(go1);
+            Object.Destroy(rollbnd);
             // Title art fades in over ticks 50..60.
-            if (sendleft >= 50)
+            if (elapsed >= 50)
             {
                 TitleImg.GetComponent<SpriteRenderer>().color = new Color(TitleImg.GetComponent<SpriteRenderer>().color.r, TitleImg.GetComponent<SpriteRenderer>().color.g,
-                    TitleImg.GetComponent<SpriteRenderer>().color.b, (sendleft - 50) / 10.0f);
+                    TitleImg.GetComponent<SpriteRenderer>().color.b, (elapsed - 50) / 10.0f);
                 TitleReimuImg.GetComponent<SpriteRenderer>().color = new Color(TitleReimuImg.GetComponent<SpriteRenderer>().color.r, TitleReimuImg.GetComponent<SpriteRenderer>().color.g,
-                     TitleReimuImg.GetComponent<SpriteRenderer>().color.b, 36.0f / 255.0f * (sendleft - 50) / 10);
+                     TitleReimuImg.GetComponent<SpriteRenderer>().color.b, 36.0f / 255.0f * (elapsed - 50) / 10);
             }
 
             // The camera heads back to its start pose from tick 1.
-            if (sendleft == 1)
+            if (elapsed == 1)
             {
                 cam3d_sldpos = cam3d_initpos;
                 cam3d_sldrot = cam3d_initrot;
             }
-            if (sendleft >= 60)
+            if (elapsed >= 60)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 0;
                 gameselectcount = currentcount;
                 gamestart.enabled = true;
@@ -1704,12 +1703,12 @@ public class LoadingGame : MonoBehaviour
             diff = 0.001f;
             // For 15 ticks the difficulty cubes widen by up to 3% on x and 7% on z each tick, by a
             // shrinking factor. 931 and 935 divide by the same factors.
-            if (!buttonrank3dframe&&sendleft<=15)
+            if (!buttonrank3dframe&&elapsed<=15)
             {
-                rankselectcube1.transform.localScale=new Vector3(rankselectcube1.transform.localScale.x * (1 + 0.03f * (float)(15-sendleft)/15), rankselectcube1.transform.localScale.y,
-                    rankselectcube1.transform.localScale.z * (1 + 0.07f * (float)(15 - sendleft) / 15));
-                rankselectcube1b.transform.localScale= new Vector3(rankselectcube1b.transform.localScale.x * (1 + 0.03f * (float)(15 - sendleft) / 15), rankselectcube1b.transform.localScale.y,
-                    rankselectcube1b.transform.localScale.z * (1 + 0.07f * (float)(15 - sendleft) / 15));
+                rankselectcube1.transform.localScale=new Vector3(rankselectcube1.transform.localScale.x * (1 + 0.03f * (float)(15-elapsed)/15), rankselectcube1.transform.localScale.y,
+                    rankselectcube1.transform.localScale.z * (1 + 0.07f * (float)(15 - elapsed) / 15));
+                rankselectcube1b.transform.localScale= new Vector3(rankselectcube1b.transform.localScale.x * (1 + 0.03f * (float)(15 - elapsed) / 15), rankselectcube1b.transform.localScale.y,
+                    rankselectcube1b.transform.localScale.z * (1 + 0.07f * (float)(15 - elapsed) / 15));
             }
             ranktitleimg.transform.localEulerAngles = new Vector3
                 (ranktitleimg.transform.localEulerAngles.x, ranktitleimg.transform.localEulerAngles.y, ranktitleimg.transform.localEulerAngles.z + 0.15f * (Mathf.Pow(ranklevel, 0.5f) + 1));
@@ -1717,15 +1716,15 @@ public class LoadingGame : MonoBehaviour
             foreach (GameObject go in rankroll)
             {
                 // Rank rolls fade from their full alphas by 3/255 per tick, with a floor at 0.
-                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((84 - 3*sendleft < 0 ? 0 : 84 - 3*sendleft)) / 255.0f);
+                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((84 - 3*elapsed < 0 ? 0 : 84 - 3*elapsed)) / 255.0f);
             }
             foreach (GameObject go in rankroll2)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((145 - 3*sendleft < 0 ? 0 : 145 -3*sendleft))/ 255.0f);
+                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((145 - 3*elapsed < 0 ? 0 : 145 -3*elapsed))/ 255.0f);
             }
 
-            GameObject go1 = new GameObject();
-            bool go1spec = false;
+            GameObject rollbnd = new GameObject();
+            bool rollbndset = false;
             if (ranklevel == 3 && rankrollcount < 10 && framefstwork == true) { rankrollcount++; }
             if (ranklevel != 3 && rankrollcount > 0 && framefstwork == true) { rankrollcount--; }
             float texturespeed = 15.0f / 255.0f;
@@ -1742,19 +1741,19 @@ public class LoadingGame : MonoBehaviour
             foreach (GameObject go in rankroll)
             {
                 float spd = 0.0007f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -1772,23 +1771,23 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            go1spec = false;
+            rollbndset = false;
             foreach (GameObject go in rankroll2)
             {
                 float spd = 0.0009f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -1807,12 +1806,12 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            Object.Destroy(go1);
+            Object.Destroy(rollbnd);
             if (!buttonrank3dframe)
             {
                 // Fog brightens by 2 per tick from (160,194) up to (190,224).
-                float r = (160 + 2 * sendleft) / 255.0f;
-                float g = (194 + 2 * sendleft) / 255.0f;
+                float r = (160 + 2 * elapsed) / 255.0f;
+                float g = (194 + 2 * elapsed) / 255.0f;
                 float b = (1);
                 if (r > 190.0f / 255.0f)
                 {
@@ -1822,7 +1821,7 @@ public class LoadingGame : MonoBehaviour
                 {
                     g = 224.0f / 255.0f;
                 }
-                if (sendleft > 0)
+                if (elapsed > 0)
                 {
                     RenderSettings.fogColor = new Color(r, g, b);
                 }
@@ -1830,8 +1829,8 @@ public class LoadingGame : MonoBehaviour
             if (!buttonrank3dframe)
             {
                 // Block 0 spins faster each tick and fades out by 5/255 per tick, gone by tick 51.
-                buttonrank3d[0].transform.eulerAngles = new Vector3(buttonrank3d[0].transform.eulerAngles.x, buttonrank3d[0].transform.eulerAngles.y+4f*sendleft/10f, buttonrank3d[0].transform.eulerAngles.z);
-                buttonrank3d[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (255 - 5 * sendleft >= 0 ? 255 - 5 * sendleft : 0) / 255.0f);
+                buttonrank3d[0].transform.eulerAngles = new Vector3(buttonrank3d[0].transform.eulerAngles.x, buttonrank3d[0].transform.eulerAngles.y+4f*elapsed/10f, buttonrank3d[0].transform.eulerAngles.z);
+                buttonrank3d[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (255 - 5 * elapsed >= 0 ? 255 - 5 * elapsed : 0) / 255.0f);
                 int dt = 0;
                 // Hides rank blocks 1..4 and block 8.
                 foreach(GameObject go in buttonrank3d)
@@ -1848,17 +1847,17 @@ public class LoadingGame : MonoBehaviour
                 }
                 fumoselect.SetActive(true);
                 fumocircle.SetActive(true);
-                if(sendleft<50)
+                if(elapsed<50)
                 {
                     fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                 }
-                if(sendleft>=50)
+                if(elapsed>=50)
                 {
                     // At tick 50, 26·35 is already above 255, so the selector appears at full
                     // alpha at once.
-                    fumoselect.GetComponent<SpriteRenderer>().color = new Color(1,1,1, (26 * (sendleft-15)>=255?255: 26 * (sendleft - 15))/ 255.0f);
+                    fumoselect.GetComponent<SpriteRenderer>().color = new Color(1,1,1, (26 * (elapsed-15)>=255?255: 26 * (elapsed - 15))/ 255.0f);
                 }
-                if(sendleft<15)
+                if(elapsed<15)
                 {
                     fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                 }
@@ -1866,12 +1865,12 @@ public class LoadingGame : MonoBehaviour
                 {
                     // The ring fades in at 5/255 per tick from tick 15, capped at 99/255, and
                     // spins at a slowing rate.
-                    fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (5 * (sendleft - 15)>=99?99: 5 * (sendleft - 15))/ 255.0f);
-                    fumocircle.transform.eulerAngles = new Vector3(fumocircle.transform.eulerAngles.x, fumocircle.transform.eulerAngles.y, fumocircle.transform.eulerAngles.z + 1 * (float)(60 - sendleft) / 22);
+                    fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (5 * (elapsed - 15)>=99?99: 5 * (elapsed - 15))/ 255.0f);
+                    fumocircle.transform.eulerAngles = new Vector3(fumocircle.transform.eulerAngles.x, fumocircle.transform.eulerAngles.y, fumocircle.transform.eulerAngles.z + 1 * (float)(60 - elapsed) / 22);
                 }
                 // The name, image and info appear at tick 30 at alpha 0, then fade in at 9/255 per
                 // tick.
-                if (sendleft >= 30)
+                if (elapsed >= 30)
                 {
                     fumoname.SetActive(true);
                     fumoimg.SetActive(true);
@@ -1879,19 +1878,19 @@ public class LoadingGame : MonoBehaviour
                     fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, 0);
                     fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, 0);
                 }
-                if (sendleft > 30)
+                if (elapsed > 30)
                 {
-                    fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (9 * (sendleft - 30))/ 255.0f);
-                    fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (9 * (sendleft - 30))/ 255.0f);
+                    fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (9 * (elapsed - 30))/ 255.0f);
+                    fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (9 * (elapsed - 30))/ 255.0f);
                 }
             }
             buttonrank3dframe = true;
             cam3d_sldpos = cam3dtran3.transform.position;
             cam3d_sldrot = cam3dtran3.transform.rotation;
             framefstwork = false;
-            if (sendleft >= 60)
+            if (elapsed >= 60)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 3;
                 gameselectcount = currentcount;
             }
@@ -1900,27 +1899,27 @@ public class LoadingGame : MonoBehaviour
         if (gameselect == 931)
         {
             diff = 0.001f;
-            if (!buttonrank3dframe && sendleft <= 15)
+            if (!buttonrank3dframe && elapsed <= 15)
             {
-                rankselectcube1.transform.localScale = new Vector3(rankselectcube1.transform.localScale.x * 1/(1 + 0.03f * (float)(15 - sendleft) / 15), rankselectcube1.transform.localScale.y,
-                    rankselectcube1.transform.localScale.z *1 / (1 + 0.07f * (float)(15 - sendleft) / 15));
-                rankselectcube1b.transform.localScale = new Vector3(rankselectcube1b.transform.localScale.x * 1 / (1 + 0.03f * (float)(15 - sendleft) / 15), rankselectcube1b.transform.localScale.y,
-                    rankselectcube1b.transform.localScale.z * 1 / (1 + 0.07f * (float)(15 - sendleft) / 15)); 
+                rankselectcube1.transform.localScale = new Vector3(rankselectcube1.transform.localScale.x * 1/(1 + 0.03f * (float)(15 - elapsed) / 15), rankselectcube1.transform.localScale.y,
+                    rankselectcube1.transform.localScale.z *1 / (1 + 0.07f * (float)(15 - elapsed) / 15));
+                rankselectcube1b.transform.localScale = new Vector3(rankselectcube1b.transform.localScale.x * 1 / (1 + 0.03f * (float)(15 - elapsed) / 15), rankselectcube1b.transform.localScale.y,
+                    rankselectcube1b.transform.localScale.z * 1 / (1 + 0.07f * (float)(15 - elapsed) / 15)); 
             }
             ranktitleimg.transform.localEulerAngles = new Vector3
                 (ranktitleimg.transform.localEulerAngles.x, ranktitleimg.transform.localEulerAngles.y, ranktitleimg.transform.localEulerAngles.z + 0.15f * (Mathf.Pow(ranklevel, 0.5f) + 1));
 
             foreach (GameObject go in rankroll)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((3*sendleft > 84 ? 84 : 3* sendleft)) / 255.0f);
+                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((3*elapsed > 84 ? 84 : 3* elapsed)) / 255.0f);
             }
             foreach (GameObject go in rankroll2)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((3*sendleft > 145 ? 145 : 3*sendleft)) / 255.0f);
+                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((3*elapsed > 145 ? 145 : 3*elapsed)) / 255.0f);
             }
 
-            GameObject go1 = new GameObject();
-            bool go1spec = false;
+            GameObject rollbnd = new GameObject();
+            bool rollbndset = false;
             if (ranklevel == 3 && rankrollcount < 10 && framefstwork == true) { rankrollcount++; }
             if (ranklevel != 3 && rankrollcount > 0 && framefstwork == true) { rankrollcount--; }
             float texturespeed = 15.0f / 255.0f;
@@ -1937,19 +1936,19 @@ public class LoadingGame : MonoBehaviour
             foreach (GameObject go in rankroll)
             {
                 float spd = 0.0007f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -1967,23 +1966,23 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            go1spec = false;
+            rollbndset = false;
             foreach (GameObject go in rankroll2)
             {
                 float spd = 0.0009f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -2002,11 +2001,11 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            Object.Destroy(go1);
+            Object.Destroy(rollbnd);
             if (!buttonrank3dframe)
             {
-                float r = (190 -2*sendleft) / 255.0f;
-                float g = (224-2*sendleft) / 255.0f;
+                float r = (190 -2*elapsed) / 255.0f;
+                float g = (224-2*elapsed) / 255.0f;
                 float b = (1);
                 if (r < 160.0f / 255.0f)
                 {
@@ -2016,7 +2015,7 @@ public class LoadingGame : MonoBehaviour
                 {
                     g = 194.0f / 255.0f;
                 }
-                if (sendleft > 0)
+                if (elapsed > 0)
                 {
                     RenderSettings.fogColor = new Color(r, g, b);
                 }
@@ -2025,7 +2024,7 @@ public class LoadingGame : MonoBehaviour
             {
                 // Block 0 takes the selector's rotation and fades back in at 5/255 per tick.
                 buttonrank3d[0].transform.eulerAngles =fumoselect.transform.eulerAngles;
-                buttonrank3d[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (5 * sendleft>255?255: 5 * sendleft) / 255.0f);
+                buttonrank3d[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (5 * elapsed>255?255: 5 * elapsed) / 255.0f);
                 int dt = 0;
                 foreach (GameObject go in buttonrank3d)
                 {
@@ -2039,28 +2038,28 @@ public class LoadingGame : MonoBehaviour
                     }
                     dt++;
                 }
-                if(sendleft>=10)
+                if(elapsed>=10)
                 {
-                    fumoselect.GetComponent<SpriteRenderer>().color = new Color(1,1,1,(255-6* sendleft<0?0: 255 - 6 * sendleft) / 255.0f);
+                    fumoselect.GetComponent<SpriteRenderer>().color = new Color(1,1,1,(255-6* elapsed<0?0: 255 - 6 * elapsed) / 255.0f);
                 }
-                if (sendleft >= 15)
+                if (elapsed >= 15)
                 {
-                    fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, ( 99 - 2 * sendleft < 0 ? 0: 99 - 2 * sendleft) / 255.0f);
+                    fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, ( 99 - 2 * elapsed < 0 ? 0: 99 - 2 * elapsed) / 255.0f);
                 }
-                if(sendleft==60)
+                if(elapsed==60)
                 {
                     fumoselect.SetActive(false);
                     fumocircle.SetActive(false);
                 }
                 // From tick 1 the image hides and the name and info fade out at 9/255 per tick.
                 // They are deactivated at tick 30.
-                if (sendleft > 0)
+                if (elapsed > 0)
                 {
                     fumoimg.SetActive(false);
-                    fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255 -9*sendleft < 0 ? 0 : 255 - 9*sendleft) / 255.0f);
-                    fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255-9*sendleft < 0 ? 0 : 255 - 9 * sendleft) / 255.0f);
+                    fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255 -9*elapsed < 0 ? 0 : 255 - 9*elapsed) / 255.0f);
+                    fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255-9*elapsed < 0 ? 0 : 255 - 9 * elapsed) / 255.0f);
                 }
-                if (sendleft == 30)
+                if (elapsed == 30)
                 {
                     fumoname.SetActive(false);
                     fumoinfo.SetActive(false);
@@ -2070,9 +2069,9 @@ public class LoadingGame : MonoBehaviour
             cam3d_sldpos = cam3dtran1.transform.position;
             cam3d_sldrot = cam3dtran1.transform.rotation;
             framefstwork = false;
-            if (sendleft >= 60)
+            if (elapsed >= 60)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 1;
                 gameselectcount = currentcount;
             }
@@ -2086,37 +2085,37 @@ public class LoadingGame : MonoBehaviour
             if(framefstwork)
             {
                 //fumo被移动不选时变淡
-                fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (float)(60 - sendleft) / 60);//fumo被移动时变淡
+                fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (float)(60 - elapsed) / 60);//fumo被移动时变淡
                 // The character name fades out at 20/255 per tick, gone by about tick 13. The ring
                 // fades out at 10/255 per tick from 99/255.
-                fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255 - 20 * sendleft < 0 ? 0 : 255 - 20 * sendleft) / 255.0f);//name淡出
-                fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (99 - 10 * sendleft>=0?99 - 10 * sendleft:0) / 255.0f);//圆圈淡出
-                fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (float)(60 - sendleft) / 60);//信息便淡
+                fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255 - 20 * elapsed < 0 ? 0 : 255 - 20 * elapsed) / 255.0f);//name淡出
+                fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (99 - 10 * elapsed>=0?99 - 10 * elapsed:0) / 255.0f);//圆圈淡出
+                fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (float)(60 - elapsed) / 60);//信息便淡
             }
             //徽章you wish for淡入
-            if (sendleft==10)
+            if (elapsed==10)
             {
                 // At tick 10 the badge heading and chain appear, with the heading at alpha 0.
                 badgeyouwishfor.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                 badgeyouwishfor.SetActive(true);
                 badgechain.SetActive(true);
             }
-            if(sendleft>=10&&framefstwork)
+            if(elapsed>=10&&framefstwork)
             {
                 // The heading fades in over ticks 10..60.
-                badgeyouwishfor.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (float)(sendleft-10) / 50);
+                badgeyouwishfor.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (float)(elapsed-10) / 50);
             }
             //链子下落动画
-            if(sendleft>=10&&sendleft<=30&&framefstwork)
+            if(elapsed>=10&&elapsed<=30&&framefstwork)
             {
                 // The chain drops into place. At tick 10 it is 1.2 above rest, and at tick 30 it
                 // is at rest.
-                float dy = 0.06f * (30 - sendleft);
+                float dy = 0.06f * (30 - elapsed);
                 badgechain.transform.position = new Vector3(badigechainpos.x, badigechainpos.y + dy, badigechainpos.z);
             }
             // At tick 30 the badges are shown and their poses saved. The drop below uses those as
             // the base.
-            if (sendleft==30 && framefstwork)
+            if (elapsed==30 && framefstwork)
             {
                 int i = 0;
                 foreach (GameObject go in badgelist)
@@ -2127,13 +2126,13 @@ public class LoadingGame : MonoBehaviour
                     i++;
                 }
             }
-            if (sendleft >= 30 && sendleft <= 60 && framefstwork)
+            if (elapsed >= 30 && elapsed <= 60 && framefstwork)
             {
 
                 int i = 0;
                 // Badges fall from 0.01·(60-s)^1.5 above the saved pose. At tick 30 that is about
                 // 1.64, and at tick 60 it is 0.
-                float dy = 0.01f * Mathf.Pow(60 - sendleft, 1.5f);
+                float dy = 0.01f * Mathf.Pow(60 - elapsed, 1.5f);
                 foreach (GameObject go in badgelist)
                 {
                     go.transform.position = new Vector3(badgeposinit[i].x, badgeposinit[i].y+dy, badgeposinit[i].z);
@@ -2141,9 +2140,9 @@ public class LoadingGame : MonoBehaviour
                 }
             }
             framefstwork = false;
-            if (sendleft >= 60)
+            if (elapsed >= 60)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 4;
                 gameselectcount = currentcount;
             }
@@ -2157,25 +2156,25 @@ public class LoadingGame : MonoBehaviour
             if (framefstwork)
             {
                 //fumo被移动不选时变淡
-                fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (float)(sendleft) / 60);//fumo被移动时变淡
-                fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (20 * sendleft > 255 ? 255 : 20 * sendleft) / 255.0f);//name淡出
-                fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (10 * sendleft > 99 ? 99 : 10 * sendleft) / 255.0f);//圆圈淡出
-                fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (float)(sendleft) / 60);//信息便淡
+                fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (float)(elapsed) / 60);//fumo被移动时变淡
+                fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (20 * elapsed > 255 ? 255 : 20 * elapsed) / 255.0f);//name淡出
+                fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (10 * elapsed > 99 ? 99 : 10 * elapsed) / 255.0f);//圆圈淡出
+                fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (float)(elapsed) / 60);//信息便淡
             }
             //徽章you wish for淡出
-            if (sendleft >= 10 && framefstwork)
+            if (elapsed >= 10 && framefstwork)
             {
-                badgeyouwishfor.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (float)(60-sendleft) / 50);
+                badgeyouwishfor.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (float)(60-elapsed) / 50);
             }
-            if (sendleft >= 10 && sendleft <= 30 && framefstwork)
+            if (elapsed >= 10 && elapsed <= 30 && framefstwork)
             {
                 // The chain leaves down and to the left, accelerating. At tick 30 the offset is
                 // 0.001·20^2.5, about 1.79.
-                float dy = 0.001f * Mathf.Pow(sendleft-10, 2.5f);
+                float dy = 0.001f * Mathf.Pow(elapsed-10, 2.5f);
                 badgechain.transform.position = new Vector3(badigechainpos.x - dy, badigechainpos.y - dy, badigechainpos.z);
             }
             // The badges are hidden at tick 15.
-            if (sendleft >= 15 && framefstwork)
+            if (elapsed >= 15 && framefstwork)
             {
                 foreach(GameObject go in badgelist)
                 {
@@ -2184,9 +2183,9 @@ public class LoadingGame : MonoBehaviour
             }
             framefstwork = false;
 
-            if (sendleft >= 60)
+            if (elapsed >= 60)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 3;
                 gameselectcount = currentcount;
             }
@@ -2195,12 +2194,12 @@ public class LoadingGame : MonoBehaviour
         if(gameselect==935)
         {
             diff = 0.001f;
-            if (!buttonrank3dframe && sendleft <= 15)
+            if (!buttonrank3dframe && elapsed <= 15)
             {
-                rankselectcube1.transform.localScale = new Vector3(rankselectcube1.transform.localScale.x * 1 / (1 + 0.03f * (float)(15 - sendleft) / 15), rankselectcube1.transform.localScale.y,
-                    rankselectcube1.transform.localScale.z * 1 / (1 + 0.07f * (float)(15 - sendleft) / 15));
-                rankselectcube1b.transform.localScale = new Vector3(rankselectcube1b.transform.localScale.x *1 / (1 + 0.03f * (float)(15 - sendleft) / 15), rankselectcube1b.transform.localScale.y,
-                    rankselectcube1b.transform.localScale.z *1 /(1 + 0.07f * (float)(15 - sendleft) / 15));
+                rankselectcube1.transform.localScale = new Vector3(rankselectcube1.transform.localScale.x * 1 / (1 + 0.03f * (float)(15 - elapsed) / 15), rankselectcube1.transform.localScale.y,
+                    rankselectcube1.transform.localScale.z * 1 / (1 + 0.07f * (float)(15 - elapsed) / 15));
+                rankselectcube1b.transform.localScale = new Vector3(rankselectcube1b.transform.localScale.x *1 / (1 + 0.03f * (float)(15 - elapsed) / 15), rankselectcube1b.transform.localScale.y,
+                    rankselectcube1b.transform.localScale.z *1 /(1 + 0.07f * (float)(15 - elapsed) / 15));
             }
             // Blocks 0..4 and 8 stay hidden, as the practice screen expects.
             int i = 0;
@@ -2217,15 +2216,15 @@ public class LoadingGame : MonoBehaviour
 
             foreach (GameObject go in rankroll)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((3 * sendleft > 84 ? 84 : 3 * sendleft)) / 255.0f);
+                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((3 * elapsed > 84 ? 84 : 3 * elapsed)) / 255.0f);
             }
             foreach (GameObject go in rankroll2)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((3 * sendleft > 145 ? 145 : 3 * sendleft)) / 255.0f);
+                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((3 * elapsed > 145 ? 145 : 3 * elapsed)) / 255.0f);
             }
 
-            GameObject go1 = new GameObject();
-            bool go1spec = false;
+            GameObject rollbnd = new GameObject();
+            bool rollbndset = false;
             if (ranklevel == 3 && rankrollcount < 10 && framefstwork == true) { rankrollcount++; }
             if (ranklevel != 3 && rankrollcount > 0 && framefstwork == true) { rankrollcount--; }
             float texturespeed = 15.0f / 255.0f;
@@ -2242,19 +2241,19 @@ public class LoadingGame : MonoBehaviour
             foreach (GameObject go in rankroll)
             {
                 float spd = 0.0007f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -2272,23 +2271,23 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            go1spec = false;
+            rollbndset = false;
             foreach (GameObject go in rankroll2)
             {
                 float spd = 0.0009f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -2307,11 +2306,11 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            Object.Destroy(go1);
+            Object.Destroy(rollbnd);
             if (!buttonrank3dframe)
             {
-                float r = (190 - 2 * sendleft) / 255.0f;
-                float g = (224 - 2 * sendleft) / 255.0f;
+                float r = (190 - 2 * elapsed) / 255.0f;
+                float g = (224 - 2 * elapsed) / 255.0f;
                 float b = (1);
                 if (r < 160.0f / 255.0f)
                 {
@@ -2321,33 +2320,33 @@ public class LoadingGame : MonoBehaviour
                 {
                     g = 194.0f / 255.0f;
                 }
-                if (sendleft > 0)
+                if (elapsed > 0)
                 {
                     RenderSettings.fogColor = new Color(r, g, b);
                 }
             }
             if (!buttonrank3dframe)
             {
-                if (sendleft >= 10)
+                if (elapsed >= 10)
                 {
-                    fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (255 - 6 * sendleft < 0 ? 0 : 255 - 6 * sendleft) / 255.0f);
+                    fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (255 - 6 * elapsed < 0 ? 0 : 255 - 6 * elapsed) / 255.0f);
                 }
-                if (sendleft >= 15)
+                if (elapsed >= 15)
                 {
-                    fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (99 - 2 * sendleft < 0 ? 0 : 99 - 2 * sendleft) / 255.0f);
+                    fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (99 - 2 * elapsed < 0 ? 0 : 99 - 2 * elapsed) / 255.0f);
                 }
-                if (sendleft == 60)
+                if (elapsed == 60)
                 {
                     fumoselect.SetActive(false);
                     fumocircle.SetActive(false);
                 }
-                if (sendleft > 0)
+                if (elapsed > 0)
                 {
                     fumoimg.SetActive(false);
-                    fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255 - 9 * sendleft < 0 ? 0 : 255 - 9 * sendleft) / 255.0f);
-                    fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255 - 9 * sendleft < 0 ? 0 : 255 - 9 * sendleft) / 255.0f);
+                    fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255 - 9 * elapsed < 0 ? 0 : 255 - 9 * elapsed) / 255.0f);
+                    fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (255 - 9 * elapsed < 0 ? 0 : 255 - 9 * elapsed) / 255.0f);
                 }
-                if (sendleft == 30)
+                if (elapsed == 30)
                 {
                     fumoname.SetActive(false);
                     fumoinfo.SetActive(false);
@@ -2357,9 +2356,9 @@ public class LoadingGame : MonoBehaviour
             cam3d_sldpos =cam3dtran1.transform.position;
             cam3d_sldrot = cam3dtran1.transform.rotation;
             framefstwork = false;
-            if (sendleft >= 60)
+            if (elapsed >= 60)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 5;
                 gameselectcount = currentcount;
             }
@@ -2368,27 +2367,27 @@ public class LoadingGame : MonoBehaviour
         if (gameselect == 953)
         {
             diff = 0.001f;
-            if (!buttonrank3dframe && sendleft <= 15)
+            if (!buttonrank3dframe && elapsed <= 15)
             {
-                rankselectcube1.transform.localScale = new Vector3(rankselectcube1.transform.localScale.x * (1 + 0.03f * (float)(15 - sendleft) / 15), rankselectcube1.transform.localScale.y,
-                    rankselectcube1.transform.localScale.z * (1 + 0.07f * (float)(15 - sendleft) / 15));
-                rankselectcube1b.transform.localScale = new Vector3(rankselectcube1b.transform.localScale.x * (1 + 0.03f * (float)(15 - sendleft) / 15), rankselectcube1b.transform.localScale.y,
-                    rankselectcube1b.transform.localScale.z * (1 + 0.07f * (float)(15 - sendleft) / 15));
+                rankselectcube1.transform.localScale = new Vector3(rankselectcube1.transform.localScale.x * (1 + 0.03f * (float)(15 - elapsed) / 15), rankselectcube1.transform.localScale.y,
+                    rankselectcube1.transform.localScale.z * (1 + 0.07f * (float)(15 - elapsed) / 15));
+                rankselectcube1b.transform.localScale = new Vector3(rankselectcube1b.transform.localScale.x * (1 + 0.03f * (float)(15 - elapsed) / 15), rankselectcube1b.transform.localScale.y,
+                    rankselectcube1b.transform.localScale.z * (1 + 0.07f * (float)(15 - elapsed) / 15));
             }
             ranktitleimg.transform.localEulerAngles = new Vector3
                 (ranktitleimg.transform.localEulerAngles.x, ranktitleimg.transform.localEulerAngles.y, ranktitleimg.transform.localEulerAngles.z + 0.15f * (Mathf.Pow(ranklevel, 0.5f) + 1));
 
             foreach (GameObject go in rankroll)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((84 - 3 * sendleft < 0 ? 0 : 84 - 3 * sendleft)) / 255.0f);
+                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((84 - 3 * elapsed < 0 ? 0 : 84 - 3 * elapsed)) / 255.0f);
             }
             foreach (GameObject go in rankroll2)
             {
-                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((145 - 3 * sendleft < 0 ? 0 : 145 - 3 * sendleft)) / 255.0f);
+                go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, ((145 - 3 * elapsed < 0 ? 0 : 145 - 3 * elapsed)) / 255.0f);
             }
 
-            GameObject go1 = new GameObject();
-            bool go1spec = false;
+            GameObject rollbnd = new GameObject();
+            bool rollbndset = false;
             if (ranklevel == 3 && rankrollcount < 10 && framefstwork == true) { rankrollcount++; }
             if (ranklevel != 3 && rankrollcount > 0 && framefstwork == true) { rankrollcount--; }
             float texturespeed = 15.0f / 255.0f;
@@ -2405,19 +2404,19 @@ public class LoadingGame : MonoBehaviour
             foreach (GameObject go in rankroll)
             {
                 float spd = 0.0007f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -2435,23 +2434,23 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            go1spec = false;
+            rollbndset = false;
             foreach (GameObject go in rankroll2)
             {
                 float spd = 0.0009f;
-                if (go1spec == false)
+                if (rollbndset == false)
                 {
-                    go1.transform.position = go.transform.position;
+                    rollbnd.transform.position = go.transform.position;
                 }
                 else
                 {
                     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y - spd, go.transform.position.z);
-                    if (-go.transform.position.y + go1.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
+                    if (-go.transform.position.y + rollbnd.transform.position.y >= 4 * go.GetComponent<Renderer>().bounds.size.y)
                     {
-                        go.transform.position = go1.transform.position;
+                        go.transform.position = rollbnd.transform.position;
                     }
                 }
-                go1spec = true;
+                rollbndset = true;
                 if (rankrollcount <= 5 && rankrollcount > 0 && framefstwork == true)
                 {
                     go.GetComponent<SpriteRenderer>().color = new Color(go.GetComponent<SpriteRenderer>().color.r, go.GetComponent<SpriteRenderer>().color.g, go.GetComponent<SpriteRenderer>().color.b, go.GetComponent<SpriteRenderer>().color.a - dir * texturespeed);
@@ -2470,11 +2469,11 @@ public class LoadingGame : MonoBehaviour
                     go.GetComponent<SpriteRenderer>().sprite = GameObject.Find("titlerollbound_spriteoth").GetComponent<SpriteRenderer>().sprite;
                 }
             }
-            Object.Destroy(go1);
+            Object.Destroy(rollbnd);
             if (!buttonrank3dframe)
             {
-                float r = (160 + 2 * sendleft) / 255.0f;
-                float g = (194 + 2 * sendleft) / 255.0f;
+                float r = (160 + 2 * elapsed) / 255.0f;
+                float g = (194 + 2 * elapsed) / 255.0f;
                 float b = (1);
                 if (r > 190.0f / 255.0f)
                 {
@@ -2484,14 +2483,14 @@ public class LoadingGame : MonoBehaviour
                 {
                     g = 224.0f / 255.0f;
                 }
-                if (sendleft > 0)
+                if (elapsed > 0)
                 {
                     RenderSettings.fogColor = new Color(r, g, b);
                 }
             }
             if (!buttonrank3dframe)
             {
-                buttonrank3d[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (255 - 5 * sendleft >= 0 ? 255 - 5 * sendleft : 0) / 255.0f);
+                buttonrank3d[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (255 - 5 * elapsed >= 0 ? 255 - 5 * elapsed : 0) / 255.0f);
                 int dt = 0;
                 foreach (GameObject go in buttonrank3d)
                 {
@@ -2507,24 +2506,24 @@ public class LoadingGame : MonoBehaviour
                 }
                 fumoselect.SetActive(true);
                 fumocircle.SetActive(true);
-                if (sendleft < 50)
+                if (elapsed < 50)
                 {
                     fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                 }
-                if (sendleft >= 50)
+                if (elapsed >= 50)
                 {
-                    fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (26 * (sendleft - 15) >= 255 ? 255 : 26 * (sendleft - 15)) / 255.0f);
+                    fumoselect.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (26 * (elapsed - 15) >= 255 ? 255 : 26 * (elapsed - 15)) / 255.0f);
                 }
-                if (sendleft < 15)
+                if (elapsed < 15)
                 {
                     fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                 }
                 else
                 {
-                    fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (5 * (sendleft - 15) >= 99 ? 99 : 5 * (sendleft - 15)) / 255.0f);
-                    fumocircle.transform.eulerAngles = new Vector3(fumocircle.transform.eulerAngles.x, fumocircle.transform.eulerAngles.y, fumocircle.transform.eulerAngles.z + 1 * (float)(60 - sendleft) / 22);
+                    fumocircle.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, (5 * (elapsed - 15) >= 99 ? 99 : 5 * (elapsed - 15)) / 255.0f);
+                    fumocircle.transform.eulerAngles = new Vector3(fumocircle.transform.eulerAngles.x, fumocircle.transform.eulerAngles.y, fumocircle.transform.eulerAngles.z + 1 * (float)(60 - elapsed) / 22);
                 }
-                if (sendleft >= 30)
+                if (elapsed >= 30)
                 {
                     fumoname.SetActive(true);
                     fumoimg.SetActive(true);
@@ -2532,19 +2531,19 @@ public class LoadingGame : MonoBehaviour
                     fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, 0);
                     fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, 0);
                 }
-                if (sendleft > 30)
+                if (elapsed > 30)
                 {
-                    fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (9 * (sendleft - 30)) / 255.0f);
-                    fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (9 * (sendleft - 30)) / 255.0f);
+                    fumoname.GetComponent<TextMesh>().color = new Color(1, 1, 1, (9 * (elapsed - 30)) / 255.0f);
+                    fumoinfo.GetComponent<TextMesh>().color = new Color(1, 1, 1, (9 * (elapsed - 30)) / 255.0f);
                 }
             }
             buttonrank3dframe = true;
             cam3d_sldpos = cam3dtran3.transform.position;
             cam3d_sldrot = cam3dtran3.transform.rotation;
             framefstwork = false;
-            if (sendleft >= 60)
+            if (elapsed >= 60)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 3;
                 gameselectcount = currentcount;
             }
@@ -2567,9 +2566,9 @@ public class LoadingGame : MonoBehaviour
             }
 
 
-            if (sendleft >= 1)
+            if (elapsed >= 1)
             {
-                sendleft = 0;
+                elapsed = 0;
                 gameselect = 1;
                 gameselectcount = currentcount;
             }
