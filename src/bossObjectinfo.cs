@@ -19,7 +19,7 @@ public class bossObjectinfo : MonoBehaviour
     private int enemytype;
     private float vx;
     private float vy;
-    private int curframe;
+    private int callframe;
     private int updateframe;
     public int activeway;
     //对话相关颜色
@@ -161,7 +161,7 @@ public class bossObjectinfo : MonoBehaviour
         BossstatusUpdate();
         // This is computed after BossstatusUpdate, so the phase logic always sees the value from
         // the previous tick.
-        updateframe = gameLoadingControl.fcount - curframe;
+        updateframe = gameLoadingControl.fcount - callframe;
         // The pattern number goes to the spawners every tick. A value of 0 is what the gaps
         // between phases send.
         bls.sendmethod(sendnumber);
@@ -195,7 +195,7 @@ public class bossObjectinfo : MonoBehaviour
     public void Callboss(int callway)
     {
         activeway = callway;
-        curframe = gameLoadingControl.fcount;
+        callframe = gameLoadingControl.fcount;
     }
 
     /// <summary>
@@ -284,9 +284,8 @@ public class bossObjectinfo : MonoBehaviour
                         // would after a cleared phase.
                         if ((startupspellcard != 1) && (startupspellcard != -666) && (startupspellcard != -667))
                         {
-                            Vector2 position = transform.position;
 
-                            clearBulletPoint.createClearBulletCircle(position, 4);
+                            clearBulletPoint.createClearBulletCircle(transform.position, 4);
                             isattack = false;
                             isspellcard = false;
                             sendnumber = 0;
@@ -350,8 +349,7 @@ public class bossObjectinfo : MonoBehaviour
                 bossanistate = 1;
 
                 //出场抹消弹幕
-                Vector2 position = transform.position;
-                clearBulletPoint.createClearBulletCircle(position, 3);
+                clearBulletPoint.createClearBulletCircle(transform.position, 3);
 
 
 
@@ -387,8 +385,7 @@ public class bossObjectinfo : MonoBehaviour
                 if (remainframe < 0 || hp < 0)
                 {
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -478,8 +475,7 @@ public class bossObjectinfo : MonoBehaviour
                     gameLoadingControl.sendscore(spellcardbonus);
 
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -578,8 +574,7 @@ public class bossObjectinfo : MonoBehaviour
                 bossanistate = 1;
 
                 //出场抹消弹幕
-                Vector2 position = transform.position;
-                clearBulletPoint.createClearBulletCircle(position, 3);
+                clearBulletPoint.createClearBulletCircle(transform.position, 3);
 
 
 
@@ -618,8 +613,7 @@ public class bossObjectinfo : MonoBehaviour
                 if (remainframe < 0 || hp < 0)
                 {
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -699,8 +693,7 @@ public class bossObjectinfo : MonoBehaviour
                     gameLoadingControl.sendscore(spellcardbonus);
 
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -962,8 +955,7 @@ public class bossObjectinfo : MonoBehaviour
                 // 1 (remainframe 2400 down to 2370), not over the entry.
                 if (remainframe >= 2400 - 30)
                 {
-                    int n = 2400 - remainframe;
-                    bosshp.fillAmount = n * 0.0333333335f;
+                    bosshp.fillAmount = (2400 - remainframe) * 0.0333333335f;
                 }
                 else
                 {
@@ -1004,8 +996,7 @@ public class bossObjectinfo : MonoBehaviour
                 movingboss(enemyspawnpoint[8].transform.position, true, 0.1f);
                 ang = Returnangle(transform.position, enemyspawnpoint[8].transform.position);
                 //出场抹消弹幕
-                Vector2 position = transform.position;
-                clearBulletPoint.createClearBulletCircle(position, 3);
+                clearBulletPoint.createClearBulletCircle(transform.position, 3);
 
             }
 
@@ -1038,8 +1029,7 @@ public class bossObjectinfo : MonoBehaviour
                 if (remainframe < 0 || hp < 0)
                 {
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -1112,8 +1102,7 @@ public class bossObjectinfo : MonoBehaviour
                     gameLoadingControl.sendscore(spellcardbonus);
 
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -1160,8 +1149,7 @@ public class bossObjectinfo : MonoBehaviour
                 if (remainframe < 0 || hp < 0)
                 {
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -1230,8 +1218,7 @@ public class bossObjectinfo : MonoBehaviour
                     gameLoadingControl.sendscore(spellcardbonus);
 
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -1274,9 +1261,9 @@ public class bossObjectinfo : MonoBehaviour
                 {
                     // The scale grows from 1.07× at -1 to 3× at -30. Alpha reaches 0 at scale 2
                     // (remainframe -15) and stays clamped after that.
-                    var rate = 1f - ((float)remainframe) / 15f;
-                    transform.localScale = new Vector2(rate * originScale.x, rate * originScale.y);
-                    GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - rate / 2);
+                    var scale = 1f - ((float)remainframe) / 15f;
+                    transform.localScale = new Vector2(scale * originScale.x, scale * originScale.y);
+                    GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - scale / 2);
                 }
 
 
@@ -1311,8 +1298,7 @@ public class bossObjectinfo : MonoBehaviour
                 movingboss(enemyspawnpoint[8].transform.position, true, 0.1f);
                 ang = Returnangle(transform.position, enemyspawnpoint[8].transform.position);
                 //出场抹消弹幕
-                Vector2 position = transform.position;
-                clearBulletPoint.createClearBulletCircle(position, 3);
+                clearBulletPoint.createClearBulletCircle(transform.position, 3);
 
             }
 
@@ -1342,8 +1328,7 @@ public class bossObjectinfo : MonoBehaviour
                 if (remainframe < 0 || hp < 0)
                 {
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -1414,8 +1399,7 @@ public class bossObjectinfo : MonoBehaviour
                     gameLoadingControl.sendscore(spellcardbonus);
 
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -1462,8 +1446,7 @@ public class bossObjectinfo : MonoBehaviour
                 if (remainframe < 0 || hp < 0)
                 {
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -1531,8 +1514,7 @@ public class bossObjectinfo : MonoBehaviour
                     gameLoadingControl.sendscore(spellcardbonus);
 
                     //抹消所有弹幕
-                    Vector2 position = transform.position;
-                    clearBulletPoint.createClearBulletCircle(position, 4);
+                    clearBulletPoint.createClearBulletCircle(transform.position, 4);
 
                     //转换下一阶段
                     isattack = false;
@@ -1569,9 +1551,9 @@ public class bossObjectinfo : MonoBehaviour
 
                 if (remainframe < 0 && remainframe >= -30)
                 {
-                    var rate = 1f - ((float)remainframe) / 15f;
-                    transform.localScale = new Vector2(rate * originScale.x, rate * originScale.y);
-                    GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - rate / 2);
+                    var scale = 1f - ((float)remainframe) / 15f;
+                    transform.localScale = new Vector2(scale * originScale.x, scale * originScale.y);
+                    GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - scale / 2);
                 }
 
 
@@ -1841,10 +1823,10 @@ public class bossObjectinfo : MonoBehaviour
     /// Same formula as Returnangle, but the difference is taken as target minus boss. movingboss
     /// uses only the absolute sin and cos of this angle.
     /// </summary>
-    public float GetAngle(Vector2 bulletpos)
+    public float GetAngle(Vector2 targetpos)
     {
         Vector2 pnt2 = transform.position;
-        Vector2 pnt1 = bulletpos;
+        Vector2 pnt1 = targetpos;
         float vecx = pnt1.x - pnt2.x;
         float vecy = pnt1.y - pnt2.y;
         float angle = 0;

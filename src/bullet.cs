@@ -141,7 +141,7 @@ public class bullet : MonoBehaviour
                 // gives one third.
                 if (lifetime <= 15)
                 {
-                    transform.localScale = new Vector2((float)originalscale.x * lifetime/15f, (float)originalscale.y * lifetime/15f);
+                    transform.localScale = new Vector2(originalscale.x * lifetime/15f, originalscale.y * lifetime/15f);
                     spr.color = new Color(1, 1, 1, (float)lifetime / (float)15 * originalalpha);
                 }
                 else if (lifetime == 16)
@@ -171,7 +171,7 @@ public class bullet : MonoBehaviour
                 if (lifetime <= 7)
                 {
                     // The fast fade-in completes in 7 steps.
-                    transform.localScale = new Vector2((float)originalscale.x*lifetime/7, (float)originalscale.y*lifetime/7);
+                    transform.localScale = new Vector2(originalscale.x*lifetime/7, originalscale.y*lifetime/7);
                     spr.color = new Color(1, 1, 1, (float)lifetime/7 * originalalpha);
                 }
                 else if (lifetime == 8)
