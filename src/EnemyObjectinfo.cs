@@ -161,7 +161,7 @@ public class EnemyObjectinfo : MonoBehaviour
     /// enemytype sets hp (0:100, 1:2400, 2:1200, 3:25, 100:999999); types 1 and 2 are also drawn at
     /// double size. Other types keep the inspector hp.
     /// </summary>
-    public void enemyinit(float rate1, float acc1, float angacc1, bool stop1, float ang1, int number1,int enytype, int movingmethod1 = 0, int tag1 = 0, int diedblsbumbera = -1)
+    public void enemyinit(float rate1, float acc1, float angacc1, bool stop1, float ang1, int number1,int enytype, int movingmethod1 = 0, int tag1 = 0, int diedblsnumber1 = -1)
     {
         rate = rate1;
         ang = ang1;
@@ -173,7 +173,7 @@ public class EnemyObjectinfo : MonoBehaviour
         stop = stop1;
         movingmethod = movingmethod1;
         taga = tag1;
-        diedblsnumber = diedblsbumbera;
+        diedblsnumber = diedblsnumber1;
 
         if (enemytype == 0) hp = 100;
         if (enemytype == 1)
@@ -257,8 +257,7 @@ public class EnemyObjectinfo : MonoBehaviour
             if (destorycount >= 30 && destorycount <= 90)
             {
                 Vector2 recordplayerpos = GameObject.Find("player").transform.position;
-                float recoverdangle = Returnangle(transform.position, recordplayerpos);
-                ang = recoverdangle;
+                ang = Returnangle(transform.position, recordplayerpos);
             }
             if (destorycount == 90)
             {
@@ -303,8 +302,7 @@ public class EnemyObjectinfo : MonoBehaviour
             if (destorycount >= 30 && destorycount <= 120)
             {
                 Vector2 recordplayerpos = GameObject.Find("player").transform.position;
-                float recoverdangle = Returnangle(transform.position, recordplayerpos);
-                ang = recoverdangle;
+                ang = Returnangle(transform.position, recordplayerpos);
             }
             if (destorycount == 120)
             {
@@ -356,10 +354,8 @@ public class EnemyObjectinfo : MonoBehaviour
                     player_bul t = collision.gameObject.GetComponent<player_bul>();
 
 
-                    int towerpower = t.power;
-                    
 
-                    hp = hp-towerpower;
+                    hp = hp-t.power;
                     if (t.canbedestorybyenemyandboss)
                     {
                         t.onetrigger = false;
@@ -389,26 +385,26 @@ public class EnemyObjectinfo : MonoBehaviour
     /// </summary>
     float Returnangle(Vector2 pnt1, Vector2 pnt2)
     {
-        float pntchanax = pnt1.x - pnt2.x;
-        float pntchanay = pnt1.y - pnt2.y;
+        float vecx = pnt1.x - pnt2.x;
+        float vecy = pnt1.y - pnt2.y;
 
         float ang1 = 0;
-        if (pntchanax != 0)
-            ang1 = Mathf.Abs(Mathf.Atan(pntchanax / pntchanay));
+        if (vecx != 0)
+            ang1 = Mathf.Abs(Mathf.Atan(vecx / vecy));
 
-        if (pntchanax > 0 && pntchanay <= 0)
+        if (vecx > 0 && vecy <= 0)
             ang1 = ang1 + 2 * (Mathf.PI / 2 - ang1) + Mathf.PI;
 
-        if (pntchanax > 0 && pntchanay > 0)
+        if (vecx > 0 && vecy > 0)
             ang1 = ang1 - Mathf.PI;
 
-        if (pntchanax < 0 && pntchanay > 0)
+        if (vecx < 0 && vecy > 0)
             ang1 = ang1 + 2 * (Mathf.PI / 2 - ang1);
 
-        if (pntchanax == 0 && pntchanay >= 0)
+        if (vecx == 0 && vecy >= 0)
             ang1 = Mathf.PI;
 
-        if (pntchanax == 0 && pntchanay < 0)
+        if (vecx == 0 && vecy < 0)
             ang1 = 0;
 
         return ang1;

@@ -88,9 +88,8 @@ using UnityEngine;
     /// </summary>
     public void SpawnEnemy(float rate1, float acc, float angacc, bool stop, float ang1,  int number1, int enytype,  int spawnpos, bool nsx,bool nsy, int movingmethod = 0, int spectag = 0, int cirnonumber = 0, int diedblsnumber = -1)
     {
-        Vector2 ps = GetEnemyPosition (spawnpos, nsx, nsy);
         // ctenemyobject is overwritten on each spawn and only holds the most recent enemy.
-        ctenemyobject = Instantiate(enemyobject, ps, Quaternion.identity);
+        ctenemyobject = Instantiate(enemyobject, GetEnemyPosition(spawnpos, nsx, nsy), Quaternion.identity);
         EnemyObjectinfo enemyinfo = ctenemyobject.GetComponent<EnemyObjectinfo>();
         // If the prefab has no EnemyObjectinfo, the enemy still appears but keeps its prefab
         // settings.
@@ -149,14 +148,12 @@ using UnityEngine;
         {
             // random.Next(max) returns a value in 0..max-1 and throws if max is negative.
             // The sine of that integer shifts the position by at most 1 unit either way.
-            int num = random.Next(scr.stfcount + scr.seed);
-            v.x += 1*Mathf.Sin(num);
+            v.x += 1*Mathf.Sin(random.Next(scr.stfcount + scr.seed));
         }
         if (noisey)
         {
             // The same jitter is applied to y, with its own draw.
-            float num = random.Next(scr.stfcount + scr.seed);
-            v.y += 1 * Mathf.Sin(num);
+            v.y += 1 * Mathf.Sin(random.Next(scr.stfcount + scr.seed));
         }
         return v;
     }
@@ -337,16 +334,16 @@ using UnityEngine;
             // stimulated frame. This runs across slices 9 and 10 for 600 frames.
             if (scr.fcount - spawninit[9] <= 600 && (scr.fcount - spawninit[9]) % 10 == 0)
             {
-                int pos = 7;
+                int spawnpos = 7;
                 // Elapsed frames 0, 20 and 40 use point 8, while 10, 30 and 50 use point 7, so the
                 // two points alternate every 10 frames.
                 if ((scr.fcount - spawninit[9]) % 20 == 0)
                 {
-                    pos = 8;
+                    spawnpos = 8;
                 }
                 // The jitter is (-5..4)*PI/100 around PI. That is up to about 0.16 rad either side
                 // for a non-negative random value.
-                SpawnEnemy(2f, 0, 0, true, Mathf.PI + (-5 + scr.rdframeintget() % 10) * Mathf.PI / 100, 8, 3, pos, true, true);
+                SpawnEnemy(2f, 0, 0, true, Mathf.PI + (-5 + scr.rdframeintget() % 10) * Mathf.PI / 100, 8, 3, spawnpos, true, true);
             }
         }
     }
@@ -360,14 +357,14 @@ using UnityEngine;
             }
             if (scr.fcount - spawninit[10] <= 600 && (scr.fcount - spawninit[10]) % 20 == 0)
             {
-                int pos = 7;
+                int spawnpos = 7;
                 // Here the step is 20 frames and the alternation period is 40, so the two points
                 // swap every 20 frames.
                 if ((scr.fcount - spawninit[10]) % 40 == 0)
                 {
-                    pos = 8;
+                    spawnpos = 8;
                 }
-                SpawnEnemy(2.3f, 0, 0, true, Mathf.PI + (-5 + scr.rdframeintget() % 10) * Mathf.PI / 100, 9, 0, pos, true, true);
+                SpawnEnemy(2.3f, 0, 0, true, Mathf.PI + (-5 + scr.rdframeintget() % 10) * Mathf.PI / 100, 9, 0, spawnpos, true, true);
             }
         }
     }
@@ -552,12 +549,12 @@ using UnityEngine;
             }
             if (scr.fcount - spawninit[19] <= 600 && (scr.fcount - spawninit[19]) % 10 == 0)
             {
-                int pos = 7;
+                int spawnpos = 7;
                 if ((scr.fcount - spawninit[19]) % 20 == 0)
                 {
-                    pos = 8;
+                    spawnpos = 8;
                 }
-                SpawnEnemy(2f, 0, 0, true, Mathf.PI + (-5 + scr.rdframeintget() % 10) * Mathf.PI / 100, 18, 3, pos, true, true);
+                SpawnEnemy(2f, 0, 0, true, Mathf.PI + (-5 + scr.rdframeintget() % 10) * Mathf.PI / 100, 18, 3, spawnpos, true, true);
             }
         }
     }
@@ -571,12 +568,12 @@ using UnityEngine;
             }
             if (scr.fcount - spawninit[20] <= 600 && (scr.fcount - spawninit[20]) % 20 == 0)
             {
-                int pos = 7;
+                int spawnpos = 7;
                 if ((scr.fcount - spawninit[20]) % 40 == 0)
                 {
-                    pos = 8;
+                    spawnpos = 8;
                 }
-                SpawnEnemy(2.3f, 0, 0, true, Mathf.PI + (-5 + scr.rdframeintget() % 10) * Mathf.PI / 100, 19, 0, pos, true, true);
+                SpawnEnemy(2.3f, 0, 0, true, Mathf.PI + (-5 + scr.rdframeintget() % 10) * Mathf.PI / 100, 19, 0, spawnpos, true, true);
             }
         }
     }

@@ -216,13 +216,9 @@ public class PlayerControl : MonoBehaviour
                 Vector2 tmppos;
                 tmppos = respawnpnt.transform.position;
                 transform.localPosition = tmppos;
-                Vector2 tmpv2;
-                tmpv2 = new Vector2(0.0f, 2.0f);
-                rb2D.velocity = tmpv2;
+                rb2D.velocity = new Vector2(0.0f, 2.0f);
                 //清桌球Start
-                Vector2 tmpx;
-                tmpx = script.playerpos;
-                clearbulletpoint.createClearBulletCircle(tmpx, 0);
+                clearbulletpoint.createClearBulletCircle(script.playerpos, 0);
                 //清桌球End
             }
             // At frame 60 the drift stops and the bound line returns, together with player
@@ -230,9 +226,7 @@ public class PlayerControl : MonoBehaviour
             if(missframe==60)
             {
                 boundline.SetActive(true);
-                Vector2 tmpv2;
-                tmpv2 = new Vector2(0.0f, 0.0f);
-                rb2D.velocity = tmpv2;
+                rb2D.velocity = new Vector2(0.0f, 0.0f);
             }
             // The whole miss lasts 240 frames, about 4 seconds at 60 Hz; isinvi is set until then.
             if (missframe == 240)
@@ -319,16 +313,12 @@ public class PlayerControl : MonoBehaviour
         //雪崩清弹
         if (!isclick)
         {
-            Vector2 tmpx;
-            tmpx = script.playerpos;
-            clearbulletpoint.createClearBulletCircle(tmpx, 1);
+            clearbulletpoint.createClearBulletCircle(script.playerpos, 1);
             script.sp = script.sp - 10;
         }
         if (isclick)
         {
-            Vector2 tmpx;
-            tmpx = script.playerpos;
-            clearbulletpoint.createClearBulletCircle(tmpx, 2);
+            clearbulletpoint.createClearBulletCircle(script.playerpos, 2);
             script.sp = script.sp - 8;
         }
     }

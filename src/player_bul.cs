@@ -59,7 +59,7 @@ public class player_bul : MonoBehaviour
 
     private marisa_b_control marisa_B_Control;
 
-    private bool isbullettarget = true;
+    private bool faceang = true;
 
     public bool canbedestorybyenemyandboss = true;
 
@@ -100,7 +100,7 @@ public class player_bul : MonoBehaviour
         this.spd.x = this.vx;
         this.spd.y = this.vy;
         this.rb2D.velocity = this.spd;
-        if (this.isbullettarget)
+        if (this.faceang)
         {
             // This turns radians into Unity degrees, with the sign flipped because ang grows
             // clockwise. For example, ang π/2 gives −90°, so the sprite faces right. Kinds 8, 10
@@ -157,8 +157,7 @@ public class player_bul : MonoBehaviour
                 // The heading snaps fully to the nearest enemy for the first 21 ticks, then stays
                 // fixed. ChangeSniper returns 0 when there is no enemy, and 0 means fly straight
                 // up.
-                float targetang = this.ChangeSniper(base.transform.position) % 6.28318548f;
-                this.ang = targetang;
+                this.ang = this.ChangeSniper(base.transform.position) % 6.28318548f;
             }
             this.spr.color = new Color(1f, 1f, 1f, 0.6f);
             base.transform.localScale = new Vector2(1.5f, 1f);
@@ -209,8 +208,7 @@ public class player_bul : MonoBehaviour
             this.spr.sprite = this.eventsys.GetComponent<ImageControl>().playerbullet[6];
             if (this.lifetime <= 20)
             {
-                float targetang = this.ChangeSniper(base.transform.position) % 6.28318548f;
-                this.ang = targetang;
+                this.ang = this.ChangeSniper(base.transform.position) % 6.28318548f;
             }
             this.spr.color = new Color(1f, 1f, 1f, 0.7f);
             base.transform.localScale = new Vector2(1f, 1f);
@@ -292,7 +290,7 @@ public class player_bul : MonoBehaviour
         }
         if (this.type == 8 && this.destorytype == 0)
         {
-            this.isbullettarget = false;
+            this.faceang = false;
             base.transform.eulerAngles = new Vector3(0f, 0f, base.transform.eulerAngles.z + 7f);
             this.endgas.SetActive(value: false);
             this.spr.sprite = this.eventsys.GetComponent<ImageControl>().playerbullet[12];
@@ -323,7 +321,7 @@ public class player_bul : MonoBehaviour
                 // from flashing in step.
                 this.colordelta = this.playerControl.script.rdframeintget() % 70;
             }
-            this.isbullettarget = false;
+            this.faceang = false;
             base.transform.eulerAngles = new Vector3(0f, 0f, base.transform.eulerAngles.z + 7f);
             this.endgas.SetActive(value: false);
             this.spr.sprite = this.eventsys.GetComponent<ImageControl>().playerbullet[12];
@@ -332,7 +330,7 @@ public class player_bul : MonoBehaviour
         }
         if (this.type == 11 && this.destorytype == 0)
         {
-            this.isbullettarget = false;
+            this.faceang = false;
             base.transform.eulerAngles = new Vector3(0f, 0f, base.transform.eulerAngles.z + 7f);
             if (this.lifetime == 1)
             {
@@ -381,8 +379,7 @@ public class player_bul : MonoBehaviour
         {
             this.endgas.SetActive(value: false);
             this.spr.sprite = this.eventsys.GetComponent<ImageControl>().playerbullet[3];
-            float targetang = this.ChangeSniper(base.transform.position) % 6.28318548f;
-            this.ang = targetang;
+            this.ang = this.ChangeSniper(base.transform.position) % 6.28318548f;
             this.spr.color = new Color(1f, 1f, 1f, 0.6f);
             base.transform.localScale = new Vector2(1.2f, 1f);
         }
