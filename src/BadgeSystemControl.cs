@@ -43,8 +43,7 @@ public class BadgeSystemControl : MonoBehaviour
             for (var i = 2; i>=0; i--){
                 if (whitebadgecontrol.outburstbluepoint>=bonuspnt[i]){
                     gameLoadingControl.bonusleveltext.GetComponent<Text>().text = "BONUS LV "+(i+1);
-                    var tmt = gameLoadingControl.playerinfotext.GetComponent<TextMesh>();
-                    tmt.text += " LV "+(i+1);
+                    gameLoadingControl.playerinfotext.GetComponent<TextMesh>().text += " LV "+(i+1);
                     i = -1;
                 }
                 else if (i==0 && whitebadgecontrol.outburstbluepoint<bonuspnt[i]) {
@@ -90,12 +89,12 @@ public class BadgeSystemControl : MonoBehaviour
             {
                 for (var i = 0;i<=2;i++)
                 {
-                    var temp = reimuserivtorGenerate().GetComponent<ReimuservitorControl>();
-                    temp.type = 5;
+                    var servitor = reimuserivtorGenerate().GetComponent<ReimuservitorControl>();
+                    servitor.type = 5;
                     // rdframeintget()%100 lies in 0..99 for a non-negative result, so the angle
                     // spans PI/2 ± PI/2 around straight up, in steps of PI/100.
-                    temp.ang = Mathf.PI*(50-gameLoadingControl.rdframeintget()%100)/100+Mathf.PI/2;
-                    temp.spd = 0.25f;
+                    servitor.ang = Mathf.PI*(50-gameLoadingControl.rdframeintget()%100)/100+Mathf.PI/2;
+                    servitor.spd = 0.25f;
                 }
                 // Only the highest tier reached spawns its extra helpers, on top of the three type
                 // 5 helpers above; Reimu points below 10 add nothing.
@@ -103,20 +102,20 @@ public class BadgeSystemControl : MonoBehaviour
                 {
                     for (var i = 0;i<=3;i++)
                     {
-                        var temp = reimuserivtorGenerate().GetComponent<ReimuservitorControl>();
-                        temp.type = 4;
-                        temp.ang = Mathf.PI*(50-gameLoadingControl.rdframeintget()%100)/100+Mathf.PI/2;
-                        temp.spd = 0.2f;
+                        var servitor = reimuserivtorGenerate().GetComponent<ReimuservitorControl>();
+                        servitor.type = 4;
+                        servitor.ang = Mathf.PI*(50-gameLoadingControl.rdframeintget()%100)/100+Mathf.PI/2;
+                        servitor.spd = 0.2f;
                     }
                 }
                 else if (getbadgeoutburstendpoint >= reimubonus[1])
                 {
                     for (var i = 0;i<=1;i++)
                     {
-                        var temp = reimuserivtorGenerate().GetComponent<ReimuservitorControl>();
-                        temp.type = 3;
-                        temp.ang = Mathf.PI*(50-gameLoadingControl.rdframeintget()%100)/100+Mathf.PI/2;
-                        temp.spd = 0.15f;
+                        var servitor = reimuserivtorGenerate().GetComponent<ReimuservitorControl>();
+                        servitor.type = 3;
+                        servitor.ang = Mathf.PI*(50-gameLoadingControl.rdframeintget()%100)/100+Mathf.PI/2;
+                        servitor.spd = 0.15f;
                     }
                 }
                 else if (getbadgeoutburstendpoint >= reimubonus[0])

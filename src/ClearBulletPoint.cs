@@ -132,9 +132,9 @@ public class ClearBulletPoint : MonoBehaviour
             // play bounds.
             if (collision.gameObject.GetComponent<EnemyObjectinfo>().movingmethod !=100) {
                 if (clearmode != 3 && clearmode != 4) {
-                    var temppp = collision.gameObject.transform;
+                    var enytrans = collision.gameObject.transform;
                     // The bounds need leftbnd at the top-left and rightbnd at the bottom-right.
-                    if (temppp.position.x >= leftbnd.transform.position.x && temppp.position.x <= rightbnd.transform.position.x && temppp.position.y <= leftbnd.transform.position.y && temppp.position.y >= rightbnd.transform.position.y) {
+                    if (enytrans.position.x >= leftbnd.transform.position.x && enytrans.position.x <= rightbnd.transform.position.x && enytrans.position.y <= leftbnd.transform.position.y && enytrans.position.y >= rightbnd.transform.position.y) {
                         collision.gameObject.GetComponent<EnemyObjectinfo>().self_destroy();
                     }
                 }

@@ -140,9 +140,9 @@ public class backgroundControl3D : MonoBehaviour
 
                 this.spellcardshow[2].transform.position = new Vector2(this.spellcardshow[2].transform.position.x - nowtimecon * 0.2f, this.spellcardshow[2].transform.position.y);
                 this.spellcardshow[3].transform.position = new Vector2(this.spellcardshow[3].transform.position.x - nowtimecon * 0.2f, this.spellcardshow[3].transform.position.y);
-                foreach (GameObject i in this.spellcardshow)
+                foreach (GameObject go in this.spellcardshow)
                 {
-                    i.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, nowtimecon / 3) ;
+                    go.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, nowtimecon / 3) ;
                 }
             }
         }

@@ -60,12 +60,12 @@ public class det_point : MonoBehaviour
         }
         if (collision.gameObject.CompareTag("point"))
         {
-            var g = collision.gameObject.GetComponent<scorepoint>();
+            var point = collision.gameObject.GetComponent<scorepoint>();
             // Only items flagged needtodestory are counted, and needtodestory2 is set on them.
-            if (g.needtodestory == true)
+            if (point.needtodestory == true)
             {
-                g.needtodestory2 = true;
-                if (g.pointtype == 0)
+                point.needtodestory2 = true;
+                if (point.pointtype == 0)
                 {
                     score_Control.bluepointcount++;
                     if(this.whitebadgecontrol.badgehyper == true)
@@ -74,7 +74,7 @@ public class det_point : MonoBehaviour
                     }
                 }
                 // Type 1 points fill the badge only while hyper mode is off.
-                if (g.pointtype == 1 && this.whitebadgecontrol.badgehyper == false)
+                if (point.pointtype == 1 && this.whitebadgecontrol.badgehyper == false)
                 {
                     this.whitebadgecontrol.badgeamount++;
                 }

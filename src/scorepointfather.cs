@@ -89,12 +89,12 @@ public class scorepointfather : MonoBehaviour
         lifetime++;
     }
 
-    public float ChangeSniper(Vector2 bulletpos)
+    public float ChangeSniper(Vector2 pointpos)
     {
 
         Vector2 plrpos = gameLoadingcontrol.playerpos;
-        float x = bulletpos.x - plrpos.x;//计算玩家与弹幕的坐标差
-        float y = bulletpos.y - plrpos.y;
+        float x = pointpos.x - plrpos.x;//计算玩家与弹幕的坐标差
+        float y = pointpos.y - plrpos.y;
         float ANG = 0;
         if (x != 0)
         {
