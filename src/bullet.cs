@@ -39,7 +39,7 @@ public class bullet : MonoBehaviour
     private bulletpoolControl bulletpoolControl;//子弹池类
     GameObject leftbndpnt, rightbndpnt;//左右两个边界点
     public bool screensurvive = false;//子弹能否在屏幕外存在，为true表示能存在;
-    private bool isbullettarget = true;//为true表示子弹朝向速度方向，反之按自转频率自转
+    private bool faceang = true;//为true表示子弹朝向速度方向，反之按自转频率自转
     private int[] specmethodtagarray = new int[10];//特殊子弹生成函数中的一些控制标志
     public bool isrebornbullet = false;//子弹是否为重生产生的子弹
     public bool canbeputintopool = true;//子弹可否放进子弹池，为true表示可以放入，反之则为不能放入
@@ -64,7 +64,7 @@ public class bullet : MonoBehaviour
         if (isrebornbullet)//若为重生(reborn)的子弹，则重置各种状态
         {
             selfangfrate = 0;//自转角度置零
-            isbullettarget = true;//强制自转
+            faceang = true;//强制自转
             // A fresh array clears the timestamp that patterns 22 and 23 keep in slot 0.
             specmethodtagarray = new int[10];//各种标志数组置0
             lifetime = 0;//子弹存在时间置0
@@ -112,7 +112,7 @@ public class bullet : MonoBehaviour
         lifetime++;//每帧存在时间自加1
         rb2D.velocity = spd;//设置
 
-        if (isbullettarget)
+        if (faceang)
         {
             // Converts radians to degrees and negates, because Unity z rotation is
             // counter-clockwise while ang turns clockwise.
@@ -335,7 +335,7 @@ public class bullet : MonoBehaviour
         {
             // Setting this every step overrides sendisrotatetarget, so the bullet only spins by 5
             // degrees per step.
-            isbullettarget = false;
+            faceang = false;
             this.transform.Rotate(0, 0, 5, Space.Self);//仅自转的子弹
             if (lifetime == 2)
             {
@@ -491,7 +491,7 @@ public class bullet : MonoBehaviour
         }
         if (specmethod == 19)//144型号的近距离型号195，与9型号相同
         {
-            isbullettarget = false;
+            faceang = false;
             this.transform.Rotate(0, 0, 5, Space.Self);
             if (lifetime == 2)
             {
@@ -670,7 +670,7 @@ public class bullet : MonoBehaviour
     /// </summary>
     public void sendisrotatetarget(bool select, float selfangfrate1 = 0)//发送自转和自转角度率
     {
-        isbullettarget = select;
+        faceang = select;
         selfangfrate = selfangfrate1;
     }
     public void sendposition(Vector2 pos, float x, float y)//位置变化
